@@ -72,7 +72,7 @@ namespace PriroTro
                 exsh = exwb.Sheets["b2b"];
                 // Only the top-left cell A5 matters. Cells[i + 1, j + 1] is relative to it, so
                 // data row 0 lands on sheet row 5 and columns run from A to the right.
-                exrg = exsh["A5", $@"A{(b2bDataTable.Rows.Count + 5)}"];
+                exrg = exsh.Range["A5", $@"A{(b2bDataTable.Rows.Count + 5)}"];
                 for (int i = 0; i < b2bDataTable.Rows.Count; i++)
                 {
                     for (int j = 0; j < b2bDataTable.Columns.Count; j++)
@@ -96,7 +96,7 @@ namespace PriroTro
 
                 DataTable dataCDNR_6C = Get_CDNR_6C_DataTable(fromDate, toDate);
                 exsh = exwb.Sheets["cdnr"];
-                exrg = exsh["A5", $@"A{(dataCDNR_6C.Rows.Count + 5)}"];
+                exrg = exsh.Range["A5", $@"A{(dataCDNR_6C.Rows.Count + 5)}"];
                 for (int i = 0; i < dataCDNR_6C.Rows.Count; i++)
                 {
                     for (int j = 0; j < dataCDNR_6C.Columns.Count; j++)
@@ -122,7 +122,7 @@ namespace PriroTro
                 DataTable nilDataTable = GetNilDataTable(fromDate, toDate);
                 exsh = exwb.Sheets["exemp"];
                 // C5 gets the total for tax_code 'C' and C6 the total for every other code.
-                exrg = exsh["C5", "C6"];
+                exrg = exsh.Range["C5", "C6"];
                 // Compute returns DBNull when no row matches. Convert.ToString turns that into an
                 // empty string, so the matching cell is left as it is in the template.
                 var C = nilDataTable.Compute("SUM(purch_invoice_value)", "tax_code='C'");
@@ -134,7 +134,7 @@ namespace PriroTro
 
                 DataTable hsnDataTable = GetHSNDataTable(fromDate, toDate);
                 exsh = exwb.Sheets["hsnsum"];
-                exrg = exsh["A5", $@"A{(hsnDataTable.Rows.Count + 5)}"];
+                exrg = exsh.Range["A5", $@"A{(hsnDataTable.Rows.Count + 5)}"];
                 for (int i = 0; i < hsnDataTable.Rows.Count; i++)
                 {
                     for (int j = 0; j < hsnDataTable.Columns.Count; j++)

@@ -3,7 +3,7 @@ namespace TelvoNia
     public static class Firm
     {
         /// <summary>
-        /// Every field starts as an empty string, never null, so reads need no null check; all
+        /// Every string field starts as an empty string, never null, so reads need no null check; all
         /// values are shared process-wide and overwritten on each assignment.
         /// </summary>
         public static string FirmName = string.Empty;
@@ -16,5 +16,8 @@ namespace TelvoNia
         public static string FirmAddress3 = string.Empty;
         public static string SaleSeries = string.Empty;
         public static string PurchaseSeries = string.Empty;
+        public static bool FirmEstimate = false;
+        public static string FirmStateName = string.Empty;
+        public static string FirmPOS = string.Empty;
     }
 }
