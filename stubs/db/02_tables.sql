@@ -21,7 +21,7 @@ BEGIN
       hsn_cd char(8) NOT NULL DEFAULT '', gstitem_cd char(2) NOT NULL DEFAULT '', pack numeric(6) NOT NULL DEFAULT 0, unit char(10) NOT NULL DEFAULT '',
       purc_rt numeric(10,2) NOT NULL DEFAULT 0, sale_rt numeric(10,2) NOT NULL DEFAULT 0, part_dis char(40) NOT NULL DEFAULT '', gst_per numeric(5,2) NOT NULL DEFAULT 0);
     CREATE TABLE fams0302 (item_cd char(10) NOT NULL DEFAULT '', batch_no char(15) NOT NULL DEFAULT '', exp_dt date, bl_qty numeric(10,2) NOT NULL DEFAULT 0, ref_dt date);
-    CREATE TABLE fams0307 (item_cd char(10) NOT NULL DEFAULT '', trn_tp char(4) NOT NULL DEFAULT '', trn_dt date, op_qty numeric(10,2) NOT NULL DEFAULT 0);
+    CREATE TABLE fams0307 (item_cd char(10) NOT NULL DEFAULT '', trn_tp char(4) NOT NULL DEFAULT '', trn_dt date, op_qty numeric(10,2) NOT NULL DEFAULT 0, exp_dt date);
     CREATE TABLE fams0401 (cus_cd char(6) NOT NULL DEFAULT '', cus_nm char(40) NOT NULL DEFAULT '', cus_add1 char(30) NOT NULL DEFAULT '', cus_add2 char(30) NOT NULL DEFAULT '',
       cus_city char(20) NOT NULL DEFAULT '', state char(30) NOT NULL DEFAULT '', state_cd char(2) NOT NULL DEFAULT '', cus_gstin char(15) NOT NULL DEFAULT '',
       cus_ph char(15) NOT NULL DEFAULT '', dl_no char(20) NOT NULL DEFAULT '', dl_no1 char(20) NOT NULL DEFAULT '');
@@ -49,6 +49,6 @@ BEGIN
       reason char(30) NOT NULL DEFAULT '', net_amt numeric(12,2) NOT NULL DEFAULT 0);
     CREATE TABLE fatr1502 (acc_no char(8) NOT NULL DEFAULT '', item_cd char(10) NOT NULL DEFAULT '', goods_tp char(1) NOT NULL DEFAULT '',
       qty_p numeric(10,2) NOT NULL DEFAULT 0, qty_fre numeric(10,2) NOT NULL DEFAULT 0, pack numeric(6) NOT NULL DEFAULT 0,
-      tot_amt numeric(12,2) NOT NULL DEFAULT 0, tot_dis numeric(12,2) NOT NULL DEFAULT 0, tot_tax numeric(12,2) NOT NULL DEFAULT 0, tax_per numeric(5,2) NOT NULL DEFAULT 0);
+      tot_amt numeric(12,2) NOT NULL DEFAULT 0, tot_dis numeric(12,2) NOT NULL DEFAULT 0, tot_tax numeric(12,2) NOT NULL DEFAULT 0, tax_per numeric(5,2) NOT NULL DEFAULT 0, exp_dt date);
   END LOOP;
 END $$;

@@ -106,24 +106,24 @@ INSERT INTO fatr0402 (trn_id, rec_no, recd_dt, item_cd, goods_tp, qty_p, qty_fre
   ('21', 'X00001', '2021-04-15', 'I0005', 'P', 2, 0, '2021-08-25', 'SY2102', 8.00, 0, 1, 0, 0, 0),
   ('25', 'X00002', '2021-05-14', 'I0002', 'R', 1, 0, '2021-05-20', 'AX2012', 45.00, 0, 10, 0, 0, 0),
   ('21', 'X00003', '2021-05-16', 'I0004', 'P', 3, 0, '2025-01-31', 'CR2105', 30.00, 0, 1, 0, 0, 0);
-INSERT INTO fams0307 (item_cd, trn_tp, trn_dt, op_qty) VALUES
-  ('I0001', 'OPEN', '2021-04-01', 5),
-  ('I0002', 'OPEN', '2021-04-01', 8),
-  ('I0006', 'OPEN', '2021-04-01', 2),
-  ('I0003', 'ADJU', '2021-04-25', -1),
-  ('I0005', 'ADJU', '2021-05-20', -2);
+INSERT INTO fams0307 (item_cd, trn_tp, trn_dt, op_qty, exp_dt) VALUES
+  ('I0001', 'OPEN', '2021-04-01', 5, '2023-12-31'),
+  ('I0002', 'OPEN', '2021-04-01', 8, '2021-05-20'),
+  ('I0006', 'OPEN', '2021-04-01', 2, '2021-09-30'),
+  ('I0003', 'ADJU', '2021-04-25', -1, '2021-07-31'),
+  ('I0005', 'ADJU', '2021-05-20', -2, '2021-08-25');
 INSERT INTO fatr1501 (acc_no, acc_dt, acc_tp, note_tp, acc_cd, tax_cd, inv_no, inv_dt, reason, net_amt) VALUES
   ('C00001', '2021-05-19', 'CUST', 'Goods', '0002', '', 'A000004', '2021-05-07', '01-Sales Return', 70.00),
   ('C00002', '2021-04-28', 'CUST', 'Goods', '0001', '', 'A000001', '2021-04-10', '01-Sales Return', 32.00),
   ('C00003', '2021-05-26', 'CUST', 'Others', '0003', 'C', 'A000005', '2021-05-12', '04-Correction in Invoice', 22.40),
   ('D00001', '2021-05-21', 'SUPP', 'Goods', '0001', '', 'GPD/101', '2021-04-05', '01-Sales Return', 102.40),
   ('D00002', '2021-06-12', 'SUPP', 'Goods', '0002', 'C', 'WMA/555', '2021-05-08', '01-Sales Return', 50.40);
-INSERT INTO fatr1502 (acc_no, item_cd, goods_tp, qty_p, qty_fre, pack, tot_amt, tot_dis, tot_tax, tax_per) VALUES
-  ('C00001', 'I0002', 'R', 1, 0, 10, 62.50, 0, 7.50, 12),
-  ('C00002', 'I0003', 'R', 1, 0, 15, 27.12, 0, 4.88, 18),
-  ('C00003', 'I0001', '', 0, 0, 10, 20.00, 0, 2.40, 12),
-  ('D00001', 'I0006', 'R', 1, 0, 1, 80.00, 0, 22.40, 28),
-  ('D00002', 'I0002', 'R', 1, 0, 10, 45.00, 0, 5.40, 12);
+INSERT INTO fatr1502 (acc_no, item_cd, goods_tp, qty_p, qty_fre, pack, tot_amt, tot_dis, tot_tax, tax_per, exp_dt) VALUES
+  ('C00001', 'I0002', 'R', 1, 0, 10, 62.50, 0, 7.50, 12, '2021-05-20'),
+  ('C00002', 'I0003', 'R', 1, 0, 15, 27.12, 0, 4.88, 18, '2021-07-31'),
+  ('C00003', 'I0001', '', 0, 0, 10, 20.00, 0, 2.40, 12, '2023-12-31'),
+  ('D00001', 'I0006', 'R', 1, 0, 1, 80.00, 0, 22.40, 28, '2021-09-30'),
+  ('D00002', 'I0002', 'R', 1, 0, 10, 45.00, 0, 5.40, 12, '2021-05-20');
 INSERT INTO fams0302 (item_cd, batch_no, exp_dt, bl_qty, ref_dt) VALUES
   ('I0001', 'FV2101', '2023-12-31', 30, '2021-04-05'),
   ('I0002', 'AX2012', '2021-05-20', 3, '2021-04-05'),
@@ -164,8 +164,8 @@ INSERT INTO fatr0401 (trn_id, rec_no, recd_dt, bill_no, bill_dt, sup_cd, tax_cd,
 INSERT INTO fatr0402 (trn_id, rec_no, recd_dt, item_cd, goods_tp, qty_p, qty_fre, exp_dt, batch_no, purc_rt, psc_per, pack, tot_amt, tot_dis, tot_tax) VALUES
   ('07', 'P00001', '2021-04-02', 'S0001', 'P', 200, 20, '2023-12-31', 'FV2101', 14.00, 12, 10, 2800.00, 0, 336.00),
   ('07', 'P00001', '2021-04-02', 'S0002', 'P', 100, 0, '2022-03-31', 'VC2103', 19.00, 18, 15, 1900.00, 0, 342.00);
-INSERT INTO fams0307 (item_cd, trn_tp, trn_dt, op_qty) VALUES
-  ('S0001', 'OPEN', '2021-04-01', 10);
+INSERT INTO fams0307 (item_cd, trn_tp, trn_dt, op_qty, exp_dt) VALUES
+  ('S0001', 'OPEN', '2021-04-01', 10, '2023-12-31');
 INSERT INTO fams0302 (item_cd, batch_no, exp_dt, bl_qty, ref_dt) VALUES
   ('S0001', 'FV2101', '2023-12-31', 150, '2021-04-02'),
   ('S0002', 'VC2103', '2022-03-31', 80, '2021-04-02');
