@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
+using PriroTro.DataSetRetailTableAdapters;
+
+namespace PriroTro
+{
+    /// <summary>
+    /// Shows one report's rows with the layout ReportList names for it. Opened with a tag alone,
+    /// it asks for the period with the exports' period dialog and computes the rows itself.
+    /// </summary>
+    public partial class ReportViewerUI : Form
+    {
+        private readonly string _reportName;
+        private DataTable _rows;
+
+        public ReportViewerUI(string reportName) : this(reportName, null)
+        {
+        }
+
+        internal ReportViewerUI(string reportName, DataTable rows)
+        {
+            InitializeComponent();
+            _reportName = reportName;
+            _rows = rows;
+            Text = reportName.Replace("_", " ");
+        }
+
+        private void ReportViewerUI_Shown(object sender, EventArgs e)
+        {
+            try
+            {
+                if (_rows == null)
+                {
+                    SelectPeriodUI ui = new SelectPeriodUI();
+                    ui.UserInputEntered += (s, args) => _rows = GetReportData(args.UserInputParameters);
+                    ui.ShowDialog();
+                }
+                if (_rows == null)
+                {
+                    Close();
+                    return;
+                }
+                reportViewer1.LocalReport.ReportPath = LayoutOf(_reportName);
+                reportViewer1.LocalReport.DataSources.Clear();
+                reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("DataSet1", _rows));
+                reportViewer1.RefreshReport();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The ReportList layout of a report; two tags are spelt differently from their fields.
+        /// </summary>
+        internal static string LayoutOf(string reportName)
+        {
+            if (reportName == "Composition_Sale_DayWise")
+                return ReportList.CompositionSaleDayWise;
+            if (reportName == "ValidateGSTIN")
+                return ReportList.InvalidGSTIN;
+            FieldInfo field = typeof(ReportList).GetField(reportName);
+            return field == null ? reportName : (string)field.GetValue(null);
+        }
+
+        /// <summary>
+        /// One computation per report tag; the GSTR views take the very tables their exports write.
+        /// </summary>
+        internal DataTable GetReportData(UserInputParameters input)
+        {
+            DateTime from = input.Period.FromDate, to = input.Period.ToDate;
+            switch (_reportName)
+            {
+                case "CreditNote_NoteWise":
+                case "DebitNote_NoteWise":
+                    DataSetRetail.CrDrNoteDataTable notes = new DataSetRetail.CrDrNoteDataTable();
+                    if (_reportName == "CreditNote_NoteWise")
+                        new CrDrNoteTableAdapter().Fill_CreditNote(notes, from, to);
+                    else
+                        new CrDrNoteTableAdapter().Fill_DebitNote(notes, from, to);
+                    DataTable lines = new DataView(notes).ToTable(false, "note_no", "note_date", "gstin", "name", "gst_rate", "taxable_amt", "tax1_amt", "tax2_amt");
+                    DataSetRetail.AddColumns(lines, typeof(decimal), "gst_amt note_amt");
+                    foreach (DataRow row in lines.Rows)
+                    {
+                        row["gst_amt"] = UserInputUI.Amount(row["tax1_amt"]) + UserInputUI.Amount(row["tax2_amt"]);
+                        row["note_amt"] = UserInputUI.Amount(row["taxable_amt"]) + (decimal)row["gst_amt"];
+                    }
+                    return UserInputUI.GroupRows(lines, "note_no note_date gstin name", "taxable_amt gst_amt note_amt");
+                case "GSTR1_B2B":
+                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetB2BDataTable", from, to);
+                case "GSTR1_B2CL":
+                    // Inter-state invoices to unregistered buyers above 2.5 lakh; the export fills
+                    // no b2cl rows of its own.
+                    DataTable b2c = new DataView(UserInputUI.GetSaleLines(input.Period, UserInputUI.Series("", Firm.SaleSeries, 5)), "ISNULL(customer_gstin,'') = '' AND tax_code = 'C' AND bill_amt > 250000", "", DataViewRowState.CurrentRows).ToTable();
+                    return UserInputUI.GroupRows(b2c, "bill_no bill_date bill_amt customer_name gst_rate", "taxable_amt igst_amt");
+                case "GSTR1_B2CS":
+                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetB2CSDataTable", from, to);
+                case "GSTR1_Nil":
+                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetNilDataTable", from, to);
+                case "GSTR1_HSN":
+                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetHSNDataTable", from, to);
+                case "GSTR2_3":
+                    return ExportTable(new GSTR2ExcelExportUI("", input), "GetB2BDataTable", from, to);
+                case "GSTR2_7":
+                    return ExportTable(new GSTR2ExcelExportUI("", input), "GetNilDataTable", from, to);
+                case "GSTR2_13":
+                    return ExportTable(new GSTR2ExcelExportUI("", input), "GetHSNDataTable", from, to);
+                case "Composition_Sale_DayWise":
+                    return UserInputUI.GroupRows(UserInputUI.GetSaleLines(input.Period, UserInputUI.Series("", Firm.SaleSeries, 5)), "bill_date", "taxable_amt gst_amt net_sale_amt");
+                case "ValidateGSTIN":
+                    DataTable parties = UserInputUI.Query("SELECT 'CUSTOMER' AS party, cus_cd AS code, cus_nm AS name, cus_gstin AS gstin FROM fams0401 UNION ALL SELECT 'SUPPLIER' AS party, sup_cd AS code, sup_nm AS name, sup_gstin AS gstin FROM fams0601");
+                    DataTable invalid = parties.Clone();
+                    foreach (DataRow row in parties.Rows)
+                    {
+                        string gstin = Convert.ToString(row["gstin"]).Trim();
+                        if (gstin != "" && !GSTINValidation.IsGSTINValid(gstin))
+                            invalid.ImportRow(row);
+                    }
+                    return invalid;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Runs an export form's own table method (fromDate, toDate) without showing the form.
+        /// </summary>
+        private static DataTable ExportTable(Form export, string method, DateTime from, DateTime to)
+        {
+            using (export)
+                return (DataTable)export.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, new object[] { from, to });
+        }
+    }
+}
