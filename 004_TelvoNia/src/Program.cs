@@ -12,7 +12,7 @@ namespace TelvoNia {
         [STAThread] private static void Main(string[] args) {
             // DPI awareness must be set before any window is created; the call exists only from
             // Windows Vista (major version 6) on.
-            if (System.Environment.OSVersion.Version.Major >= 6) SetProcessDPIAware();
+            if (System.Environment.OSVersion.Platform == PlatformID.Win32NT && System.Environment.OSVersion.Version.Major >= 6) SetProcessDPIAware();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             try {
