@@ -1,8 +1,11 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using PriroTro.DataSetRetailTableAdapters;
 
 namespace PriroTro
@@ -109,6 +112,17 @@ namespace PriroTro
                     return ExportTable(new GSTR2ExcelExportUI("", input), "GetNilDataTable", from, to);
                 case "GSTR2_13":
                     return ExportTable(new GSTR2ExcelExportUI("", input), "GetHSNDataTable", from, to);
+                case "GSTR_3B":
+                    return GSTR3BFigures(input);
+                case "GSTR4_4":
+                    return ExportTable(new GSTR4AnnualExcelExportUI("", input), "GetB2BAnnualDataTable", from, to);
+                case "GSTR4_6":
+                    DataTable turnover = new DataTable();
+                    DataSetRetail.AddColumns(turnover, typeof(string), "description");
+                    DataSetRetail.AddColumns(turnover, typeof(decimal), "turnover");
+                    turnover.Rows.Add("Non-taxable turnover", Export(new GSTR4AnnualExcelExportUI("", input), "GetNonTaxableTurnover", from, to));
+                    turnover.Rows.Add("Taxable turnover", Export(new GSTR4AnnualExcelExportUI("", input), "GetTaxableTurnover", from, to));
+                    return turnover;
                 case "Composition_Sale_DayWise":
                     return UserInputUI.GroupRows(UserInputUI.GetSaleLines(input.Period, UserInputUI.Series("", Firm.SaleSeries, 5)), "bill_date", "taxable_amt gst_amt net_sale_amt");
                 case "ValidateGSTIN":
@@ -125,13 +139,46 @@ namespace PriroTro
             return null;
         }
 
-        /// <summary>
-        /// Runs an export form's own table method (fromDate, toDate) without showing the form.
-        /// </summary>
         private static DataTable ExportTable(Form export, string method, DateTime from, DateTime to)
         {
+            return (DataTable)Export(export, method, from, to);
+        }
+
+        /// <summary>
+        /// Runs an export form's own private method (fromDate, toDate) without showing the form.
+        /// </summary>
+        private static object Export(Form export, string method, DateTime from, DateTime to)
+        {
             using (export)
-                return (DataTable)export.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, new object[] { from, to });
+                return export.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, new object[] { from, to });
+        }
+
+        /// <summary>
+        /// The GSTR-3B export fills a copy of GSTR3B.xlsm from the working directory; the sheet rows
+        /// it fills are read back: 3.1 (a) and (c), 4 (A)(5), (B) and (C), and 5.
+        /// </summary>
+        private static DataTable GSTR3BFigures(UserInputParameters input)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "GSTR3B_view.xlsm");
+            File.Copy("GSTR3B.xlsm", file, true);
+            using (GSTR3BExcelExportUI export = new GSTR3BExcelExportUI(file, input))
+                export.ExportGSTR3B(file, input);
+            DataTable figures = new DataTable();
+            DataSetRetail.AddColumns(figures, typeof(string), "A");
+            DataSetRetail.AddColumns(figures, typeof(decimal), "B C D E F");
+            using (FileStream stream = File.OpenRead(file))
+            {
+                ISheet sheet = new XSSFWorkbook(stream).GetSheet("GSTR-3B");
+                foreach (int rowNumber in new[] { 5, 7, 13, 14, 15, 19 })
+                {
+                    IRow row = sheet.GetRow(rowNumber - 1);
+                    DataRow figure = figures.Rows.Add(Convert.ToString(row.GetCell(0)));
+                    for (int column = 1; column <= 5; column++)
+                        if (row.GetCell(column)?.CellType == CellType.Numeric)
+                            figure[column] = (decimal)row.GetCell(column).NumericCellValue;
+                }
+            }
+            return figures;
         }
     }
 }
