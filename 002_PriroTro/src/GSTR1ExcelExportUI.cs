@@ -622,16 +622,16 @@ namespace PriroTro
             }
 
             DataTable finalData = resultDataTable.Clone();
-            // If any sale row is outside the firm's state, rows are regrouped by HSN alone and the
+            // If any sale row is outside the firm's state, rows are regrouped by HSN and rate and the
             // state column drops out.
             DataRow[] filteredRows = resultDataTable.Select("customer_state_code<>'" + Firm.FirmStateCode + "'");
             if (filteredRows != null && filteredRows.Count() > 0)
             {
                 finalData = resultDataTable.Clone();
-                DataTable dataTableDistinctHSN = (new DataView(resultDataTable)).ToTable(true, "hsn");
+                DataTable dataTableDistinctHSN = (new DataView(resultDataTable)).ToTable(true, "hsn", "gst_rate");
                 foreach (DataRow row in dataTableDistinctHSN.Rows)
                 {
-                    DataTable dataTableAll = (resultDataTable.Select("hsn='" + Convert.ToString(row["hsn"]) + "'")).CopyToDataTable();
+                    DataTable dataTableAll = (resultDataTable.Select("hsn='" + Convert.ToString(row["hsn"]) + "' AND gst_rate=" + row["gst_rate"])).CopyToDataTable();
                     DataRow drAdd = finalData.NewRow();
                     drAdd["hsn"] = row["hsn"];
                     drAdd["description"] = "";
@@ -743,10 +743,10 @@ namespace PriroTro
             if (filteredRows != null && filteredRows.Count() > 0)
             {
                 finalData = resultDataTable.Clone();
-                DataTable dataTableDistinctHSN = (new DataView(resultDataTable)).ToTable(true, "hsn");
+                DataTable dataTableDistinctHSN = (new DataView(resultDataTable)).ToTable(true, "hsn", "gst_rate");
                 foreach (DataRow row in dataTableDistinctHSN.Rows)
                 {
-                    DataTable dataTableAll = (resultDataTable.Select("hsn='" + Convert.ToString(row["hsn"]) + "'")).CopyToDataTable();
+                    DataTable dataTableAll = (resultDataTable.Select("hsn='" + Convert.ToString(row["hsn"]) + "' AND gst_rate=" + row["gst_rate"])).CopyToDataTable();
                     DataRow drAdd = finalData.NewRow();
                     drAdd["hsn"] = row["hsn"];
                     drAdd["description"] = "";
@@ -835,10 +835,10 @@ namespace PriroTro
             if (filteredRows != null && filteredRows.Count() > 0)
             {
                 finalData = resultDataTable.Clone();
-                DataTable dataTableDistinctHSN = (new DataView(resultDataTable)).ToTable(true, "hsn");
+                DataTable dataTableDistinctHSN = (new DataView(resultDataTable)).ToTable(true, "hsn", "gst_rate");
                 foreach (DataRow row in dataTableDistinctHSN.Rows)
                 {
-                    DataTable dataTableAll = (resultDataTable.Select("hsn='" + Convert.ToString(row["hsn"]) + "'")).CopyToDataTable();
+                    DataTable dataTableAll = (resultDataTable.Select("hsn='" + Convert.ToString(row["hsn"]) + "' AND gst_rate=" + row["gst_rate"])).CopyToDataTable();
                     DataRow drAdd = finalData.NewRow();
                     drAdd["hsn"] = row["hsn"];
                     drAdd["description"] = "";

@@ -66,6 +66,20 @@ namespace Microsoft.Office.Interop.Excel
         private readonly string _path;
         internal readonly IWorkbook Book;
         internal bool Dirty;
+        private ICellStyle _dateStyle;
+
+        internal ICellStyle DateStyle
+        {
+            get
+            {
+                if (_dateStyle == null)
+                {
+                    _dateStyle = Book.CreateCellStyle();
+                    _dateStyle.DataFormat = Book.CreateDataFormat().GetFormat("dd-mmm-yyyy");
+                }
+                return _dateStyle;
+            }
+        }
 
         internal Workbook(string path)
         {
@@ -184,7 +198,10 @@ namespace Microsoft.Office.Interop.Excel
                 else if (value is string text)
                     cell.SetCellValue(text);
                 else if (value is DateTime date)
+                {
                     cell.SetCellValue(date);
+                    cell.CellStyle = _worksheet.Workbook.DateStyle;
+                }
                 else if (value is bool flag)
                     cell.SetCellValue(flag);
                 else
