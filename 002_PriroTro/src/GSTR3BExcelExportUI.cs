@@ -72,9 +72,9 @@ namespace PriroTro
                 var sales = new DataSetRetail.GSTR1ExcelDataTable();
                 decimal[] outward = new decimal[5];
                 saleAdapter.Fill_GSTR1_B2B(sales, fromDate, toDate, saleSeries[0], saleSeries[1], saleSeries[2], saleSeries[3], saleSeries[4]);
-                AddOutward(outward, sales.Select("gst_rate<>0"), 1);
+                AddOutward(outward, sales.Select(), 1);
                 saleAdapter.Fill_GSTR1_B2CS(sales, fromDate, toDate, saleSeries[0], saleSeries[1], saleSeries[2], saleSeries[3], saleSeries[4]);
-                AddOutward(outward, sales.Select("gst_rate<>0"), 1);
+                AddOutward(outward, sales.Select(), 1);
                 var creditNotes = new DataSetRetail.CrDrNoteDataTable();
                 new CrDrNoteTableAdapter().Fill_CreditNote(creditNotes, fromDate, toDate);
                 AddOutward(outward, creditNotes.Select("gst_rate<>0"), -1);

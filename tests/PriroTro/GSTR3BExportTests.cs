@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using PriroTro;
 using Xunit;
 
@@ -20,6 +22,18 @@ namespace Tests.PriroTro
             Assert.Equal(new[] { "143.6", "231.14", "231.14", "0", "5.4", "11.2", "11.2", "0", "138.2", "219.94", "219.94", "0" },
                 AnnualExport.Cells(book, "GSTR-3B", "B13", "C13", "D13", "E13", "B14", "C14", "D14", "E14", "B15", "C15", "D15", "E15"));
             Assert.Equal(new[] { "0", "100" }, AnnualExport.Cells(book, "GSTR-3B", "B19", "C19"));
+        }
+
+        /// <summary>March 2021, before the demo data: every table holds zeros, no message.</summary>
+        [Fact]
+        public void GSTR3BForAMonthWithoutBillsHoldsZeros()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "GSTR3B_" + Guid.NewGuid().ToString("N") + ".xlsm");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GSTR3B.xlsm"), path);
+            new GSTR3BExcelExportUI(path, new UserInputParameters { Period = new Period(AnnualExport.From.AddMonths(-1), AnnualExport.From.AddDays(-1)) }).ShowDialog();
+            lock (AnnualExport.Messages) Assert.Empty(AnnualExport.Messages);
+            using (FileStream file = File.OpenRead(path))
+                Assert.All(AnnualExport.Cells(NPOI.SS.UserModel.WorkbookFactory.Create(file), "GSTR-3B", "B5", "C5", "D5", "E5", "F5", "B7", "B13", "C13", "D13", "B14", "C14", "B15", "C15", "D15", "B19", "C19"), v => Assert.Equal("0", v));
         }
     }
 }
