@@ -5,8 +5,9 @@ set -e
 cd "$(dirname "$0")"
 BIN=/usr/lib/postgresql/15/bin
 PORT=${VFP_PG_PORT:-5433}
-DATA=$PWD/.data
 as_pg() { runuser -u postgres -- "$@"; }
+DATA=$PWD/.data
+as_pg test -x "$PWD" || DATA=/tmp/vfp-pg-$PORT   # a clone the postgres user cannot reach
 if [ ! -f "$DATA/PG_VERSION" ]; then
   mkdir -p "$DATA" && chown postgres "$DATA"
   as_pg $BIN/initdb -D "$DATA" -U postgres -A trust -E UTF8 --locale=C >/dev/null
