@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using PriroTro;
+using Xunit;
+
+namespace Tests.PriroTro
+{
+    /// <summary>
+    /// Opens a period dialog as the home window does, copies the template and shows the export
+    /// form from the UserInputEntered handler, for demo firm 001 and the year April 2021 - March
+    /// 2022; returns the filled workbook. Message boxes are recorded and closed.
+    /// </summary>
+    internal static class AnnualExport
+    {
+        internal static readonly List<string> Messages = new List<string>();
+        internal static readonly DateTime From = new DateTime(2021, 4, 1), To = new DateTime(2022, 3, 31);
+
+        static AnnualExport()
+        {
+            Type firm = typeof(GSTR9AExcelExportUI).Assembly.GetType("TelvoNia.Firm");
+            foreach (var value in new Dictionary<string, string> { { "FirmGSTIN", "24AAGFS1234K1ZB" }, { "FirmName", "SUNRISE MEDICOS" }, { "FirmYear", "2021-2022" },
+                { "FirmStateCode", "24" }, { "FirmPOS", "24-GUJARAT" }, { "SaleSeries", "AB" }, { "PurchaseSeries", "P" } })
+                firm.GetField(value.Key).SetValue(null, value.Value);
+            global::PriroTro.Properties.Settings.Default["ConnectionStringData"] = "Provider=VFPOLEDB.1;Data Source=/demo/PKDRUG5/001";
+            new System.Threading.Timer(_ =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    lock (Messages) Messages.Add(form.Text);
+                    form.BeginInvoke(new Action(form.Close));
+                }
+            }, null, 500, 500);
+        }
+
+        internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+        internal static IWorkbook Run(string template, Func<string, UserInputParameters, Form> exportForm, bool? calcGST = null, bool adjustCNDN = false)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "PriroTro_" + Guid.NewGuid().ToString("N") + Path.GetExtension(template));
+            Form dialog = calcGST == null ? (Form)new SelectPeriodUI() : new SelectPeriodGSTR9UI();
+            EventHandler<UserInputEventArgs> entered = (s, e) =>
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, template), path, true);
+                exportForm(path, e.UserInputParameters).ShowDialog();
+            };
+            if (dialog is SelectPeriodUI period)
+                period.UserInputEntered += entered;
+            else
+                ((SelectPeriodGSTR9UI)dialog).UserInputEntered += entered;
+            dialog.Shown += (s, e) =>
+            {
+                Find<DateTimePicker>(dialog, "dateTimePicker_fromDate").Value = From;
+                Find<DateTimePicker>(dialog, "dateTimePicker_toDate").Value = To;
+                if (calcGST != null)
+                {
+                    Find<CheckBox>(dialog, "checkBox_calcGSTonHSNWiseTotalTaxable").Checked = calcGST.Value;
+                    Find<CheckBox>(dialog, "checkBox_adjustCNDNinHSNSummary").Checked = adjustCNDN;
+                }
+                Find<Button>(dialog, "button_ok").PerformClick();
+            };
+            using (dialog)
+                dialog.ShowDialog();
+            lock (Messages) Assert.Empty(Messages);
+            using (FileStream file = File.OpenRead(path))
+                return WorkbookFactory.Create(file);
+        }
+
+        /// <summary>Cell texts of a sheet, by address ("F7").</summary>
+        internal static string[] Cells(IWorkbook book, string sheet, params string[] addresses)
+        {
+            return addresses.Select(a =>
+            {
+                var reference = new NPOI.SS.Util.CellReference(a);
+                return Convert.ToString(book.GetSheet(sheet).GetRow(reference.Row)?.GetCell(reference.Col));
+            }).ToArray();
+        }
+
+        /// <summary>Rows from the given sheet row (1-based) down to the first empty one, columns joined with '|'.</summary>
+        internal static List<string> Rows(IWorkbook book, string sheet, int firstRow, int firstColumn, int columns)
+        {
+            ISheet s = book.GetSheet(sheet);
+            List<string> rows = new List<string>();
+            for (int r = firstRow - 1; s.GetRow(r)?.GetCell(firstColumn) != null; r++)
+                rows.Add(string.Join("|", Enumerable.Range(firstColumn, columns).Select(c => Convert.ToString(s.GetRow(r).GetCell(c)))));
+            return rows;
+        }
+    }
+
+    [Collection("AnnualExport")]
+    public class GSTR9ExportTests
+    {
+        [Fact]
+        public void SelectPeriodGSTR9UIRaisesTheYearWithBothOptions()
+        {
+            UserInputParameters entered = null;
+            using (SelectPeriodGSTR9UI ui = new SelectPeriodGSTR9UI())
+            {
+                ui.UserInputEntered += (s, e) => entered = e.UserInputParameters;
+                ui.Shown += (s, e) =>
+                {
+                    AnnualExport.Find<CheckBox>(ui, "checkBox_calcGSTonHSNWiseTotalTaxable").Checked = false;
+                    AnnualExport.Find<CheckBox>(ui, "checkBox_adjustCNDNinHSNSummary").Checked = true;
+                    AnnualExport.Find<Button>(ui, "button_ok").PerformClick();
+                };
+                ui.ShowDialog();
+            }
+            Assert.Equal(4, entered.Period.FromDate.Month);
+            Assert.Equal(entered.Period.FromDate.AddYears(1).AddDays(-1), entered.Period.ToDate);
+            Assert.False(entered.GSTR9Parameters.CalcGSTonHSNWiseTotalTaxable);
+            Assert.True(entered.GSTR9Parameters.AdjustCNDNinHSNSummary);
+        }
+
+        [Fact]
+        public void GSTR9AForTheDemoYearHoldsTurnoverInwardSuppliesAndTax()
+        {
+            IWorkbook book = AnnualExport.Run("GSTR9A.xlsm", (path, p) => new GSTR9AExcelExportUI(path, p));
+            Assert.Equal(new[] { "24AAGFS1234K1ZB", "" }, AnnualExport.Cells(book, "Home", "B6", "C6"));
+            Assert.Equal(new[] { "1659.15", "15", "4064", "223.94", "223.94", "143.6", "0" },
+                AnnualExport.Cells(book, "Pt II", "E8", "E11", "D22", "E22", "F22", "G22", "H22"));
+            Assert.Equal(new[] { "8.29575", "8.29575" }, AnnualExport.Cells(book, "Pt III", "D8", "D9"));
+        }
+
+        [Fact]
+        public void GSTR9CForTheDemoYearReconcilesTurnoverRatesAndCredit()
+        {
+            IWorkbook book = AnnualExport.Run("GSTR9C.xlsm", (path, p) => new GSTR9CExcelExportUI(path, p));
+            Assert.Equal(new[] { "24AAGFS1234K1ZB", "SUNRISE MEDICOS" }, AnnualExport.Cells(book, "Home", "D9", "D12"));
+            Assert.Equal(new[] { "1767.64", "1767.64" }, AnnualExport.Cells(book, "PT II (5)", "H6", "H22"));
+            Assert.Equal(new[] { "1767.64" }, AnnualExport.Cells(book, "PT II (7)", "G11"));
+            Assert.Equal(new[] {
+                "85.71", "2.15", "2.15", "0",
+                "1140.72", "43.94", "43.94", "49.02",
+                "135.6", "12.2", "12.2", "0",
+                "187.5", "13.13", "13.13", "26.25",
+                "0", "0", "0", "0",
+                "71.42", "71.42", "75.27" },
+                AnnualExport.Cells(book, "PT III (9)", "C7", "E7", "F7", "G7", "C9", "E9", "F9", "G9", "C11", "E11", "F11", "G11",
+                    "C13", "E13", "F13", "G13", "C15", "E15", "F15", "G15", "E23", "F23", "G23"));
+            Assert.Equal(new[] { "563.68", "563.68" }, AnnualExport.Cells(book, "PT IV (12)", "H6", "H10"));
+            Assert.Equal(new[] { "3939", "563.68", "563.68", "0", "0", "0", "0", "0", "0", "563.68" },
+                AnnualExport.Cells(book, "PT IV (14)", "D6", "F6", "H6", "D19", "F19", "H19", "D20", "F20", "H20", "H24"));
+        }
+    }
+}
