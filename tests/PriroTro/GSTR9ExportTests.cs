@@ -21,7 +21,7 @@ namespace Tests.PriroTro
 
         static AnnualExport()
         {
-            Type firm = typeof(GSTR9AExcelExportUI).Assembly.GetType("TelvoNia.Firm");
+            Type firm = typeof(GSTR9ExcelExportUI).Assembly.GetType("TelvoNia.Firm");
             foreach (var value in new Dictionary<string, string> { { "FirmGSTIN", "24AAGFS1234K1ZB" }, { "FirmName", "SUNRISE MEDICOS" }, { "FirmYear", "2021-2022" },
                 { "FirmStateCode", "24" }, { "FirmPOS", "24-GUJARAT" }, { "SaleSeries", "AB" }, { "PurchaseSeries", "P" } })
                 firm.GetField(value.Key).SetValue(null, value.Value);
@@ -93,6 +93,37 @@ namespace Tests.PriroTro
     [Collection("AnnualExport")]
     public class GSTR9ExportTests
     {
+        [Fact]
+        public void GSTR9ForTheDemoYearHoldsOutwardTaxCreditAndTaxPaid()
+        {
+            IWorkbook book = AnnualExport.Run("GSTR9.xlsm", (path, p) => new GSTR9ExcelExportUI(path, p), true);
+            Assert.Equal(new[] { "24AAGFS1234K1ZB", "" }, AnnualExport.Cells(book, "Home", "B7", "D7"));
+            Assert.Equal(new[] { "412.94", "19.41", "19.41", "26.25", "1246.21", "58.2", "58.2", "51.42", "109.62", "6.19", "6.19", "2.4" },
+                AnnualExport.Cells(book, "4 Outward", "F7", "G7", "H7", "I7", "F8", "G8", "H8", "I8", "F16", "G16", "H16", "I16"));
+            Assert.Equal(new[] { "212.74", "212.74", "138.2", "0", "0", "0", "0", "0", "0" },
+                AnnualExport.Cells(book, "6 ITC availed", "E8", "F8", "G8", "E9", "F9", "G9", "E10", "F10", "G10"));
+            Assert.Equal(new[] { "71.42", "75.27", "71.42" }, AnnualExport.Cells(book, "9 Tax Paid", "D7", "D8", "D9"));
+        }
+
+        /// <summary>
+        /// Outward 30049099 at 12% sold in Gujarat: 241.07 taxable, whose line taxes halve to
+        /// 14.465 but whose recomputed central tax is 14.46. Adjusting merges the states and nets
+        /// the goods credit note of 62.50 (30041010) and, inward, the debit note of 45.00 with its
+        /// integrated tax.
+        /// </summary>
+        [Theory]
+        [InlineData(true, false, "30049099||PCS-PIECES|1.1|241.07||12|0|14.46|14.46|0", "30041010||PCS-PIECES|0.9|500||12|0|30|30|0", "30041010||PCS-PIECES|3|1350||12|54|54|54|0")]
+        [InlineData(false, false, "30049099||PCS-PIECES|1.1|241.07||12|0|14.465|14.465|0", "30041010||PCS-PIECES|0.9|500||12|0|30|30|0", "30041010||PCS-PIECES|3|1350||12|54|54|54|0")]
+        [InlineData(true, true, "30049099||PCS-PIECES|2.1|455.36||12|25.71|14.46|14.46|0", "30041010||PCS-PIECES|0.8|437.5||12|0|26.25|26.25|0", "30041010||PCS-PIECES|2.9|1305||12|48.6|54|54|0")]
+        public void GSTR9HSNSheetsFollowTheTwoOptions(bool calcGST, bool adjustCNDN, string outward30049099, string outward30041010, string inward30041010)
+        {
+            IWorkbook book = AnnualExport.Run("GSTR9.xlsm", (path, p) => new GSTR9ExcelExportUI(path, p), calcGST, adjustCNDN);
+            List<string> rows = AnnualExport.Rows(book, "17 HSN Outward", 6, 1, 11);
+            Assert.Contains(outward30049099, rows);
+            Assert.Contains(outward30041010, rows);
+            Assert.Contains(inward30041010, AnnualExport.Rows(book, "18 HSN Inward", 6, 1, 11));
+        }
+
         [Fact]
         public void SelectPeriodGSTR9UIRaisesTheYearWithBothOptions()
         {
