@@ -90,6 +90,13 @@ namespace Tests.PriroTro
         }
     }
 
+    /// <summary>
+    /// The annual exports run one at a time and apart from the other test classes, whose message
+    /// boxes would otherwise be recorded here.
+    /// </summary>
+    [CollectionDefinition("AnnualExport", DisableParallelization = true)]
+    public class AnnualExportCollection { }
+
     [Collection("AnnualExport")]
     public class GSTR9ExportTests
     {
