@@ -16,7 +16,7 @@ namespace Tests.PriroTro
     /// </summary>
     public class GSTR1GSTR2ExportTests
     {
-        private static readonly List<string> Messages = new List<string>();
+        private static List<string> Messages => AnnualExport.Messages;
 
         static GSTR1GSTR2ExportTests()
         {
@@ -28,17 +28,8 @@ namespace Tests.PriroTro
             global::PriroTro.Properties.Settings.Default["ConnectionStringData"] = "Provider=VFPOLEDB.1;Data Source=/demo/PKDRUG5/001";
             ConnectionInfo.FirmDataFolderPath = "/demo/PKDRUG5/001";
             Environment.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(GSTR1GSTR2ExportTests).Assembly.CodeBase).LocalPath);
-            // The exports report through message boxes on their worker threads: record and close them.
-            new System.Threading.Timer(_ =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name == "MessageBoxForm")
-                    {
-                        lock (Messages)
-                            Messages.Add(Convert.ToString(form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form)));
-                        form.BeginInvoke(new Action(form.Close));
-                    }
-            }, null, 500, 500);
+            // The exports report through message boxes on their worker threads: one recorder closes them for all tests.
+            Messages.Clear();
         }
 
         private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
@@ -135,6 +126,7 @@ namespace Tests.PriroTro
         [Fact]
         public void GSTR1JsonStopsAtAnInvalidCustomerGSTINWithoutWritingTheFile()
         {
+            lock (Messages) Messages.Clear();
             string path = ExportGSTR1(new DateTime(2021, 5, 1), new DateTime(2021, 5, 31), "JSON", "V2");
             Assert.False(File.Exists(path));
             lock (Messages)

@@ -28,6 +28,7 @@ namespace Tests.PriroTro
         [Fact]
         public void GSTR3BForAMonthWithoutBillsHoldsZeros()
         {
+            lock (AnnualExport.Messages) AnnualExport.Messages.Clear();
             string path = Path.Combine(Path.GetTempPath(), "GSTR3B_" + Guid.NewGuid().ToString("N") + ".xlsm");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GSTR3B.xlsm"), path);
             new GSTR3BExcelExportUI(path, new UserInputParameters { Period = new Period(AnnualExport.From.AddMonths(-1), AnnualExport.From.AddDays(-1)) }).ShowDialog();

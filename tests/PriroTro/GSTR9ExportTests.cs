@@ -30,7 +30,7 @@ namespace Tests.PriroTro
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
-                    lock (Messages) Messages.Add(form.Text);
+                    lock (Messages) Messages.Add(form.Text + "|" + form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form));
                     form.BeginInvoke(new Action(form.Close));
                 }
             }, null, 500, 500);
@@ -40,6 +40,7 @@ namespace Tests.PriroTro
 
         internal static IWorkbook Run(string template, Func<string, UserInputParameters, Form> exportForm, bool? calcGST = null, bool adjustCNDN = false)
         {
+            lock (Messages) Messages.Clear();
             string path = Path.Combine(Path.GetTempPath(), "PriroTro_" + Guid.NewGuid().ToString("N") + Path.GetExtension(template));
             Form dialog = calcGST == null ? (Form)new SelectPeriodUI() : new SelectPeriodGSTR9UI();
             EventHandler<UserInputEventArgs> entered = (s, e) =>
