@@ -173,7 +173,7 @@ namespace Tests.PriroTro
                 "24AAECG9876D1ZE|D00001|21-May-2021|GPD/101|05-Apr-2021|N|D|01-Sales Return|Intra State|102.4|28|80|0|11.2|11.2|0|Inputs|0|11.2|11.2|0",
                 "27AAFCW5432Q1ZO|D00002|12-Jun-2021|WMA/555|08-May-2021|N|D|01-Sales Return|Inter State|50.4|12|45|5.4|0|0|0|Inputs|5.4|0|0|0" }, Rows(book, "cdnr", 21));
             Assert.Equal(new[] { "Inter-State supplies||", "Intra-State supplies||100" }, Rows(book, "exemp", 3));
-            Assert.Equal(new[] { "21069099||PCS-PIECES|1.4667|519.2|440|0|39.6|39.6|0", "30041010||PCS-PIECES|3|1512|1350|54|54|54|0" }, Rows(book, "hsnsum", 10).Take(2));
+            Assert.Equal(new[] { "21069099||PCS-PIECES|1.2|424.8|360|0|32.4|32.4|0", "30041010||PCS-PIECES|3|1512|1350|54|54|54|0" }, Rows(book, "hsnsum", 10).Take(2));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Tests.PriroTro
         {
             var book = AnnualExport.Run("GSTR3B.xlsm", (path, input) => new GSTR3BExcelExportUI(path, input));
             Assert.Equal(new[] { "1549.53", "75.28", "71.4", "71.4", "0", "15" }, AnnualExport.Cells(book, "GSTR-3B", "B5", "C5", "D5", "E5", "F5", "B7"));
-            Assert.Equal(new[] { "143.6", "231.14", "231.14", "0", "5.4", "11.2", "11.2", "0", "138.2", "219.94", "219.94", "0" },
+            Assert.Equal(new[] { "143.6", "223.94", "223.94", "0", "5.4", "11.2", "11.2", "0", "138.2", "212.74", "212.74", "0" },
                 AnnualExport.Cells(book, "GSTR-3B", "B13", "C13", "D13", "E13", "B14", "C14", "D14", "E14", "B15", "C15", "D15", "E15"));
             Assert.Equal(new[] { "0", "100" }, AnnualExport.Cells(book, "GSTR-3B", "B19", "C19"));
         }

@@ -8,7 +8,8 @@ namespace Tests.PriroTro
     {
         /// <summary>
         /// The six demo bills of firm 001, one row per bill and rate: WMA/555 from Maharashtra in
-        /// IGST, LS/12 from an unregistered supplier, GPD/101 with a 0% line.
+        /// IGST, LS/12 from an unregistered supplier, GPD/101 with a 0% line, GPD/230 with a returned
+        /// 18% line (negative).
         /// </summary>
         [Fact]
         public void RegisterListsEachDemoBillPerRate()
@@ -26,7 +27,7 @@ namespace Tests.PriroTro
                 "08-May-2021|WMA/555|WESTERN MEDI AGENCIES|27AAFCW5432Q1ZO|320|28|89.6|0|0|409.6",
                 "18-May-2021|LS/12|LOCAL SURGICALS||150|5|0|3.75|3.75|157.5",
                 "22-May-2021|GPD/230|GUJARAT PHARMA DISTRIBUTORS|24AAECG9876D1ZE|240|12|0|14.4|14.4|268.8",
-                "22-May-2021|GPD/230|GUJARAT PHARMA DISTRIBUTORS|24AAECG9876D1ZE|40|18|0|3.6|3.6|47.2",
+                "22-May-2021|GPD/230|GUJARAT PHARMA DISTRIBUTORS|24AAECG9876D1ZE|-40|18|0|-3.6|-3.6|-47.2",
                 "08-Jun-2021|GPD/301|GUJARAT PHARMA DISTRIBUTORS|24AAECG9876D1ZE|150|12|0|9|9|168" },
                 AnnualExport.Rows(book, "Purchase Register", 2, 0, 10));
         }
