@@ -16,7 +16,7 @@ BEGIN
   FOREACH s IN ARRAY ARRAY['001', '002', '201'] LOOP
     EXECUTE format('CREATE SCHEMA %I', s);
     EXECUTE format('SET search_path TO %I', s);
-    CREATE TABLE fams0113 (rep_name char(30) NOT NULL DEFAULT '', rep_fil1 char(20) NOT NULL DEFAULT '', rep_fil2 char(20) NOT NULL DEFAULT '', rep_fil3 char(20) NOT NULL DEFAULT '');
+    CREATE TABLE fams0113 (rep_name char(60) NOT NULL DEFAULT '', rep_fil1 char(20) NOT NULL DEFAULT '', rep_fil2 char(20) NOT NULL DEFAULT '', rep_fil3 char(20) NOT NULL DEFAULT '');
     CREATE TABLE fams0301 (item_cd char(10) NOT NULL DEFAULT '', item_nm char(40) NOT NULL DEFAULT '', com_cd char(8) NOT NULL DEFAULT '',
       hsn_cd char(8) NOT NULL DEFAULT '', gstitem_cd char(2) NOT NULL DEFAULT '', pack numeric(6) NOT NULL DEFAULT 0, unit char(10) NOT NULL DEFAULT '',
       purc_rt numeric(10,2) NOT NULL DEFAULT 0, sale_rt numeric(10,2) NOT NULL DEFAULT 0, part_dis char(40) NOT NULL DEFAULT '', gst_per numeric(5,2) NOT NULL DEFAULT 0);

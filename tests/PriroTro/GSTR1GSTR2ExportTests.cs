@@ -110,16 +110,16 @@ namespace Tests.PriroTro
             Assert.Equal("7", Convert.ToString(book.GetSheet("b2b").GetRow(2).GetCell(2)));
             Assert.Equal(new[] { "OE|07-DELHI||28|93.75|0|", "OE|24-GUJARAT||5|85.71|0|", "OE|24-GUJARAT||12|125|0|", "OE|24-GUJARAT||18|108.48|0|" }, Rows(book, "b2cs", 7));
             Assert.Equal(new[] {
-                "24AACCC2468H1ZU|CITY HOSPITAL PHARMACY|C00001|19-May-2021|C|24-GUJARAT|N|Regular|70||12|62.5|0",
-                "24AABFS5678L1ZQ|SHREE MEDICAL STORES|C00002|28-Apr-2021|C|24-GUJARAT|N|Regular|32||18|27.12|0",
-                "27AADFM1357P1ZW|MUMBAI DRUG HOUSE|C00003|26-May-2021|C|27-MAHARASHTRA|N|Regular|22.4||12|20|0" }, Rows(book, "cdnr", 13).OrderBy(r => r.Split('|')[2]));
+                "24AACCC2468H1ZU|CITY HOSPITAL PHARMACY|C0001|19-May-2021|C|24-GUJARAT|N|Regular|70||12|62.5|0",
+                "24AABFS5678L1ZQ|SHREE MEDICAL STORES|C0002|28-Apr-2021|C|24-GUJARAT|N|Regular|32||18|27.12|0",
+                "27AADFM1357P1ZW|MUMBAI DRUG HOUSE|C0003|26-May-2021|C|27-MAHARASHTRA|N|Regular|22.4||12|20|0" }, Rows(book, "cdnr", 13).OrderBy(r => r.Split('|')[2]));
             ISheet exemp = book.GetSheet("exemp");
             Assert.Equal(new[] { "", "", "", "15" }, Enumerable.Range(4, 4).Select(r => Convert.ToString(exemp.GetRow(r).GetCell(1))));
             Assert.Equal(new[] { "21069099||PCS-PIECES|0.3333|160|18|135.6|0|12.2|12.2|0", "30041010||PCS-PIECES|0.8|490|12|437.5|0|26.25|26.25|0",
                 "30049099||PCS-PIECES|2.1|510|12|455.36|25.71|14.465|14.465|0", "30052010||PCS-PIECES|2|90|5|85.71|0|2.145|2.145|0", "30066010||PCS-PIECES|0.0476|15|0|15|0|0|0|0",
                 "33059090||PCS-PIECES|2|240|28|187.5|26.25|13.125|13.125|0", "90183100||PCS-PIECES|25|300|12|267.86|25.71|3.215|3.215|0" }, Rows(book, "hsn", 11));
             Assert.Equal(new[] { "Invoices for outward supply|A000001|A000008|8|0", "Invoices for outward supply|B000001|B000004|4|0" }, Rows(book, "docs", 5).Take(2));
-            Assert.StartsWith("Credit Note|C00001|C00003|", Rows(book, "docs", 5)[2]);
+            Assert.Equal("Credit Note|C0001|C0003|3|0", Rows(book, "docs", 5)[2]);
             Assert.Null(book.GetSheet("hsn(b2b)"));
         }
 
@@ -139,10 +139,10 @@ namespace Tests.PriroTro
             JObject json = JObject.Parse(File.ReadAllText(ExportGSTR1(new DateTime(2021, 4, 1), new DateTime(2021, 4, 30), "JSON", "V2")));
             Assert.Equal("042021", (string)json["fp"]);
             Assert.Equal("24AABFS5678L1ZQ|A000001|10-04-2021|75|24|1201|66.96|4.02", string.Join("|", json["b2b"].Select(b => b["ctin"] + "|" + b["inv"][0]["inum"] + "|" + b["inv"][0]["idt"] + "|" + (decimal)b["inv"][0]["val"] + "|" + b["inv"][0]["pos"] + "|" + b["inv"][0]["itms"][0]["num"] + "|" + (decimal)b["inv"][0]["itms"][0]["itm_det"]["txval"] + "|" + (decimal)b["inv"][0]["itms"][0]["itm_det"]["camt"])));
-            Assert.Equal("24AABFS5678L1ZQ|C00002|28-04-2021|32|18|27.12|2.44", string.Join("|", json["cdnr"].Select(c => c["ctin"] + "|" + c["nt"][0]["nt_num"] + "|" + c["nt"][0]["nt_dt"] + "|" + (decimal)c["nt"][0]["val"] + "|" + c["nt"][0]["itms"][0]["itm_det"]["rt"] + "|" + (decimal)c["nt"][0]["itms"][0]["itm_det"]["txval"] + "|" + (decimal)c["nt"][0]["itms"][0]["itm_det"]["samt"])));
+            Assert.Equal("24AABFS5678L1ZQ|C0002|28-04-2021|32|18|27.12|2.44", string.Join("|", json["cdnr"].Select(c => c["ctin"] + "|" + c["nt"][0]["nt_num"] + "|" + c["nt"][0]["nt_dt"] + "|" + (decimal)c["nt"][0]["val"] + "|" + c["nt"][0]["itms"][0]["itm_det"]["rt"] + "|" + (decimal)c["nt"][0]["itms"][0]["itm_det"]["txval"] + "|" + (decimal)c["nt"][0]["itms"][0]["itm_det"]["samt"])));
             Assert.Equal("12|24|125|INTRA|7.5", string.Join("|", json["b2cs"].Select(b => b["rt"] + "|" + b["pos"] + "|" + (decimal)b["txval"] + "|" + b["sply_ty"] + "|" + (decimal)b["camt"])));
             Assert.Equal(new[] { "INTRB2B", "INTRAB2B", "INTRB2C", "INTRAB2C" }, json["nil"]["inv"].Select(n => (string)n["sply_ty"]));
-            Assert.Equal("A000001|A000002|2|C00002|C00002|1", string.Join("|", json["doc_issue"]["doc_det"].Select(d => d["docs"][0]["from"] + "|" + d["docs"][0]["to"] + "|" + d["docs"][0]["totnum"])));
+            Assert.Equal("A000001|A000002|2|C0002|C0002|1", string.Join("|", json["doc_issue"]["doc_det"].Select(d => d["docs"][0]["from"] + "|" + d["docs"][0]["to"] + "|" + d["docs"][0]["totnum"])));
             Assert.Equal("30041010|PCS|0.2|125|7.5", string.Join("|", new[] { json["hsn"]["data"][0] }.Select(h => h["hsn_sc"] + "|" + h["uqc"] + "|" + (decimal)h["qty"] + "|" + (decimal)h["txval"] + "|" + (decimal)h["samt"])));
             Assert.Equal(3, json["hsn"]["data"].Count());
         }
@@ -170,8 +170,8 @@ namespace Tests.PriroTro
             Assert.Equal("24AAECG9876D1ZE|GUJARAT PHARMA DISTRIBUTORS|GPD/101|05-Apr-2021|2787|24-GUJARAT|N|Regular|5|300|0|7.5|7.5|0|Inputs|0|7.5|7.5|0", b2b[0]);
             Assert.Equal("27AAFCW5432Q1ZO|WESTERN MEDI AGENCIES|WMA/555|08-May-2021|913.6|27-MAHARASHTRA|N|Regular|28|320|89.6|0|0|0|Inputs|89.6|0|0|0", b2b[7]);
             Assert.Equal(new[] {
-                "24AAECG9876D1ZE|D00001|21-May-2021|GPD/101|05-Apr-2021|N|D|01-Sales Return|Intra State|102.4|28|80|0|11.2|11.2|0|Inputs|0|11.2|11.2|0",
-                "27AAFCW5432Q1ZO|D00002|12-Jun-2021|WMA/555|08-May-2021|N|D|01-Sales Return|Inter State|50.4|12|45|5.4|0|0|0|Inputs|5.4|0|0|0" }, Rows(book, "cdnr", 21));
+                "24AAECG9876D1ZE|D0001|21-May-2021|GPD/101|05-Apr-2021|N|D|01-Sales Return|Intra State|102.4|28|80|0|11.2|11.2|0|Inputs|0|11.2|11.2|0",
+                "27AAFCW5432Q1ZO|D0002|12-Jun-2021|WMA/555|08-May-2021|N|D|01-Sales Return|Inter State|50.4|12|45|5.4|0|0|0|Inputs|5.4|0|0|0" }, Rows(book, "cdnr", 21));
             Assert.Equal(new[] { "Inter-State supplies||", "Intra-State supplies||100" }, Rows(book, "exemp", 3));
             Assert.Equal(new[] { "21069099||PCS-PIECES|1.2|424.8|360|0|32.4|32.4|0", "30041010||PCS-PIECES|3|1512|1350|54|54|54|0" }, Rows(book, "hsnsum", 10).Take(2));
         }

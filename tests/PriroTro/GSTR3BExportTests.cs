@@ -12,7 +12,7 @@ namespace Tests.PriroTro
         /// Demo firm 001 (Gujarat), April 2021 - March 2022. 3.1: registered and unregistered sales
         /// at 5-28% less the three customer credit notes, IGST for Maharashtra and Delhi; the 0% sale
         /// of 15.00 as nil rated. 4: purchase tax of the registered suppliers, reversed by debit
-        /// notes D00001 (intra, 22.40) and D00002 (inter, 5.40). 5: the 0% purchase of 100.00.
+        /// notes D0001 (intra, 22.40) and D0002 (inter, 5.40). 5: the 0% purchase of 100.00.
         /// </summary>
         [Fact]
         public void GSTR3BHoldsTheDemoSalesNotesAndPurchases()

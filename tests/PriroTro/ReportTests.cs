@@ -98,8 +98,8 @@ namespace Tests.PriroTro
 
         [Theory]
         [InlineData("GSTR1_B2B", "A000003 A000004 A000005 A000006 A000007", 1089.96)]
-        [InlineData("CreditNote_NoteWise", "C00001 C00003", 82.50)]
-        [InlineData("DebitNote_NoteWise", "D00001", 80.00)]
+        [InlineData("CreditNote_NoteWise", "C0001 C0003", 82.50)]
+        [InlineData("DebitNote_NoteWise", "D0001", 80.00)]
         public void ViewerReportsGiveTheDemoRows(string tag, string documents, decimal taxable)
         {
             DataTable rows = new ReportViewerUI(tag).GetReportData(May);
