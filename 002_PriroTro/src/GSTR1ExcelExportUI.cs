@@ -523,7 +523,7 @@ namespace PriroTro
         /// Registered sales for the period and the five series, cut to the b2b sheet's columns in
         /// that sheet's order.
         /// </summary>
-        private DataTable GetB2BDataTable(DateTime fromDate,DateTime toDate)
+        internal DataTable GetB2BDataTable(DateTime fromDate,DateTime toDate)
         {
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
@@ -542,7 +542,7 @@ namespace PriroTro
             return finalresultDataTable;
         }
 
-        private DataTable GetB2CSDataTable(DateTime fromDate,DateTime toDate)
+        internal DataTable GetB2CSDataTable(DateTime fromDate,DateTime toDate)
         {
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
@@ -566,7 +566,7 @@ namespace PriroTro
             return finalresultDataTable;
         }
 
-        private DataTable GetNilDataTable(DateTime fromDate, DateTime toDate)
+        internal DataTable GetNilDataTable(DateTime fromDate, DateTime toDate)
         {
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
@@ -579,7 +579,7 @@ namespace PriroTro
         /// HSN summary before the cutoff: sales rows by HSN, then customer credit-note rows merged
         /// in and netted per HSN, description, UQC and rate.
         /// </summary>
-        private DataTable GetHSNDataTable(DateTime fromDate, DateTime toDate)
+        internal DataTable GetHSNDataTable(DateTime fromDate, DateTime toDate)
         {
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
             DataSetRetail.GSTR1ExcelDataTable resultDataTable2 = new DataSetRetail.GSTR1ExcelDataTable();

@@ -192,7 +192,7 @@ namespace PriroTro
             }
         }
 
-        private DataTable GetB2BDataTable(DateTime fromDate, DateTime toDate)
+        internal DataTable GetB2BDataTable(DateTime fromDate, DateTime toDate)
         {
             var B2BDataTable = new DataSetRetail.GSTR2ExcelDataTable();
             new DataSetRetailTableAdapters.GSTR2ExcelTableAdapter().Fill_GSTR2_B2B(B2BDataTable, fromDate, toDate, series[0], series[1]);
@@ -272,14 +272,14 @@ namespace PriroTro
             return new DataView(crDrNoteDataTable).ToTable(false, new string[] { "gstin", "note_no", "note_date", "invoice_no", "invoice_date", "pre_gst", "note_type", "reason", "supply_type", "note_value", "gst_rate", "taxable_amt", "igst", "cgst", "sgst", "cess", "itc_eligibility", "itc_igst", "itc_cgst", "itc_sgst", "itc_cess" });
         }
 
-        private DataTable GetNilDataTable(DateTime fromDate, DateTime toDate)
+        internal DataTable GetNilDataTable(DateTime fromDate, DateTime toDate)
         {
             var nilDataTable = new DataSetRetail.GSTR2ExcelDataTable();
             new DataSetRetailTableAdapters.GSTR2ExcelTableAdapter().Fill_GSTR2_Nil(nilDataTable, fromDate, toDate, series[0], series[1]);
             return nilDataTable;
         }
 
-        private DataTable GetHSNDataTable(DateTime fromDate, DateTime toDate)
+        internal DataTable GetHSNDataTable(DateTime fromDate, DateTime toDate)
         {
             var hsnDataTable = new DataSetRetail.GSTR2ExcelDataTable();
             new DataSetRetailTableAdapters.GSTR2ExcelTableAdapter().Fill_GSTR2_HSN(hsnDataTable, fromDate, toDate, series[0], series[1]);

@@ -211,7 +211,7 @@ namespace PriroTro
             }
         }
 
-        private DataTable GetB2BAnnualDataTable(DateTime fromDate, DateTime toDate)
+        internal DataTable GetB2BAnnualDataTable(DateTime fromDate, DateTime toDate)
         {
             DataSetRetail.GSTR4_Annual_PurchaseDataTable dt = new DataSetRetail.GSTR4_Annual_PurchaseDataTable();
             DataSetRetailTableAdapters.GSTR4_Annual_PurchaseTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_Annual_PurchaseTableAdapter();
@@ -230,7 +230,7 @@ namespace PriroTro
             return dt;
         }
 
-        private decimal GetTaxableTurnover(DateTime fromDate, DateTime toDate)
+        internal decimal GetTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
             try
             {
@@ -251,7 +251,7 @@ namespace PriroTro
             }
         }
 
-        private decimal GetNonTaxableTurnover(DateTime fromDate, DateTime toDate)
+        internal decimal GetNonTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
             try
             {

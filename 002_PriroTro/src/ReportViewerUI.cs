@@ -94,34 +94,34 @@ namespace PriroTro
                     }
                     return UserInputUI.GroupRows(lines, "note_no note_date gstin name", "taxable_amt gst_amt note_amt");
                 case "GSTR1_B2B":
-                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetB2BDataTable", from, to);
+                    return Export(new GSTR1ExcelExportUI("", input, "V1"), ui => ui.GetB2BDataTable(from, to));
                 case "GSTR1_B2CL":
                     // Inter-state invoices to unregistered buyers above 2.5 lakh; the export fills
                     // no b2cl rows of its own.
                     DataTable b2c = new DataView(UserInputUI.GetSaleLines(input.Period, UserInputUI.Series("", Firm.SaleSeries, 5)), "ISNULL(customer_gstin,'') = '' AND tax_code = 'C' AND bill_amt > 250000", "", DataViewRowState.CurrentRows).ToTable();
                     return UserInputUI.GroupRows(b2c, "bill_no bill_date bill_amt customer_name gst_rate", "taxable_amt igst_amt");
                 case "GSTR1_B2CS":
-                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetB2CSDataTable", from, to);
+                    return Export(new GSTR1ExcelExportUI("", input, "V1"), ui => ui.GetB2CSDataTable(from, to));
                 case "GSTR1_Nil":
-                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetNilDataTable", from, to);
+                    return Export(new GSTR1ExcelExportUI("", input, "V1"), ui => ui.GetNilDataTable(from, to));
                 case "GSTR1_HSN":
-                    return ExportTable(new GSTR1ExcelExportUI("", input, "V1"), "GetHSNDataTable", from, to);
+                    return Export(new GSTR1ExcelExportUI("", input, "V1"), ui => ui.GetHSNDataTable(from, to));
                 case "GSTR2_3":
-                    return ExportTable(new GSTR2ExcelExportUI("", input), "GetB2BDataTable", from, to);
+                    return Export(new GSTR2ExcelExportUI("", input), ui => ui.GetB2BDataTable(from, to));
                 case "GSTR2_7":
-                    return ExportTable(new GSTR2ExcelExportUI("", input), "GetNilDataTable", from, to);
+                    return Export(new GSTR2ExcelExportUI("", input), ui => ui.GetNilDataTable(from, to));
                 case "GSTR2_13":
-                    return ExportTable(new GSTR2ExcelExportUI("", input), "GetHSNDataTable", from, to);
+                    return Export(new GSTR2ExcelExportUI("", input), ui => ui.GetHSNDataTable(from, to));
                 case "GSTR_3B":
                     return GSTR3BFigures(input);
                 case "GSTR4_4":
-                    return ExportTable(new GSTR4AnnualExcelExportUI("", input), "GetB2BAnnualDataTable", from, to);
+                    return Export(new GSTR4AnnualExcelExportUI("", input), ui => ui.GetB2BAnnualDataTable(from, to));
                 case "GSTR4_6":
                     DataTable turnover = new DataTable();
                     DataSetRetail.AddColumns(turnover, typeof(string), "description");
                     DataSetRetail.AddColumns(turnover, typeof(decimal), "turnover");
-                    turnover.Rows.Add("Non-taxable turnover", Export(new GSTR4AnnualExcelExportUI("", input), "GetNonTaxableTurnover", from, to));
-                    turnover.Rows.Add("Taxable turnover", Export(new GSTR4AnnualExcelExportUI("", input), "GetTaxableTurnover", from, to));
+                    turnover.Rows.Add("Non-taxable turnover", Export(new GSTR4AnnualExcelExportUI("", input), ui => ui.GetNonTaxableTurnover(from, to)));
+                    turnover.Rows.Add("Taxable turnover", Export(new GSTR4AnnualExcelExportUI("", input), ui => ui.GetTaxableTurnover(from, to)));
                     return turnover;
                 case "Composition_Sale_DayWise":
                     return UserInputUI.GroupRows(UserInputUI.GetSaleLines(input.Period, UserInputUI.Series("", Firm.SaleSeries, 5)), "bill_date", "taxable_amt gst_amt net_sale_amt");
@@ -139,18 +139,13 @@ namespace PriroTro
             return null;
         }
 
-        private static DataTable ExportTable(Form export, string method, DateTime from, DateTime to)
-        {
-            return (DataTable)Export(export, method, from, to);
-        }
-
         /// <summary>
-        /// Runs an export form's own private method (fromDate, toDate) without showing the form.
+        /// Runs one of an export form's own table methods without showing the form.
         /// </summary>
-        private static object Export(Form export, string method, DateTime from, DateTime to)
+        private static T Export<TForm, T>(TForm export, Func<TForm, T> method) where TForm : Form
         {
             using (export)
-                return export.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, new object[] { from, to });
+                return method(export);
         }
 
         /// <summary>
