@@ -10,30 +10,16 @@ namespace PriroTro
         private string savePath;
         private UserInputParameters userInput;
         private DateTime startDateTime;
-        private string[] saleSeries = new string[] { " ", " ", " ", " ", " " };
-        private string[] purchaseSeries = new string[] { " ", " " };
+        private readonly string[] saleSeries;
+        private readonly string[] purchaseSeries;
         public GSTR3BExcelExportUI(string saveFilePath, UserInputParameters userInputParameters)
         {
             InitializeComponent();
             savePath = saveFilePath;
             userInput = userInputParameters;
-            // The series slots are filled as the GSTR-1 and GSTR-2 exports fill theirs.
-            int i = 0;
-            foreach (char x in Firm.SaleSeries.ToCharArray())
-            {
-                if (!string.IsNullOrWhiteSpace(Convert.ToString(x)))
-                    saleSeries[i] = Convert.ToString(x);
-                i++;
-            }
-            i = 0;
-            foreach (char x in Firm.PurchaseSeries.ToCharArray())
-            {
-                if (!string.IsNullOrWhiteSpace(Convert.ToString(x)))
-                    purchaseSeries[i] = Convert.ToString(x);
-                i++;
-                if (i == 2)
-                    break;
-            }
+            // The series slots as the reports fill them from Firm.
+            saleSeries = UserInputUI.Series("", Firm.SaleSeries, 5);
+            purchaseSeries = UserInputUI.Series("", Firm.PurchaseSeries, 2);
         }
 
         private void GSTR3BExcelExportUI_Shown(object sender, EventArgs e)

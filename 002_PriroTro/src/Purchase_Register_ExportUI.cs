@@ -10,22 +10,13 @@ namespace PriroTro
         private string savePath;
         private UserInputParameters userInput;
         private DateTime startDateTime;
-        private string[] series = new string[] { " ", " " };
+        private readonly string[] series;
         public Purchase_Register_ExportUI(string saveFilePath, UserInputParameters userInputParameters)
         {
             InitializeComponent();
             savePath = saveFilePath;
             userInput = userInputParameters;
-            // The purchase series slots as GSTR2ExcelExportUI fills them.
-            int i = 0;
-            foreach (char item in Firm.PurchaseSeries.ToCharArray())
-            {
-                if (!string.IsNullOrWhiteSpace(Convert.ToString(item)))
-                    series[i] = Convert.ToString(item);
-                i++;
-                if (i == 2)
-                    break;
-            }
+            series = UserInputUI.Series("", Firm.PurchaseSeries, 2);
         }
 
         private void Purchase_Register_ExportUI_Shown(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 using System.Globalization;
 using System.Windows.Forms;
 using PriroTro.DataSetRetailTableAdapters;
@@ -337,14 +336,9 @@ ORDER BY receive_date, receive_no", Period.FromDate, Period.ToDate, PurchaseSeri
         /// </summary>
         internal static DataTable Query(string sql, params object[] values)
         {
-            using (OleDbDataAdapter adapter = new OleDbDataAdapter(sql, new OleDbConnection(Properties.Settings.Default.ConnectionStringData)))
-            {
-                foreach (object value in values)
-                    adapter.SelectCommand.Parameters.AddWithValue("?", value);
-                DataTable table = new DataTable();
-                adapter.Fill(table);
-                return table;
-            }
+            DataTable table = new DataTable();
+            new VfpTableAdapter().FillBy(table, sql, values);
+            return table;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace PriroTro.DataSetRetailTableAdapters
             set { _connection = value; }
         }
 
-        protected int FillBy(DataTable dataTable, string commandText, params object[] values)
+        protected internal int FillBy(DataTable dataTable, string commandText, params object[] values)
         {
             OleDbCommand command = new OleDbCommand(commandText, Connection);
             foreach (object value in values)
