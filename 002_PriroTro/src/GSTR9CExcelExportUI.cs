@@ -280,7 +280,7 @@ namespace PriroTro
                     excelSheet = excelBook.Sheets["PT IV (12)"];
                     excelRange = excelSheet.Range["A1", "H11"];
 
-                    System.Data.DataTable DataTableB2c = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9C_12(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[0]);
+                    System.Data.DataTable DataTableB2c = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9C_12(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
 
                     object SumGst5n_Import = DataTableB2c.Compute("SUM(igst)", "");
                     object SumGst5s_Import = DataTableB2c.Compute("SUM(sgst)", "");
@@ -306,7 +306,7 @@ namespace PriroTro
                     excelRange = excelSheet.Range["A1", "H24"];
                     decimal ebiTtotalTax = 0;
 
-                    System.Data.DataTable DataTable6bT = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_T(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[0]);
+                    System.Data.DataTable DataTable6bT = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_T(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
                     object sumcgsTa = DataTable6bT.Compute("SUM(taxable_amt)", "");
                     object sumcgsT = DataTable6bT.Compute("SUM(igst)", "");
                     object sumsgsTa = DataTable6bT.Compute("SUM(sgst)", "");
@@ -333,7 +333,7 @@ namespace PriroTro
 
                     ebiTtotalTax += gsTsueT + gsTsgsT + gsTigsT;
 
-                    System.Data.DataTable DataTable6bC = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_C(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[0]);
+                    System.Data.DataTable DataTable6bC = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_C(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
                     object sumcgsCa = DataTable6bC.Compute("SUM(taxable_amt)", "");
                     object sumcgsC = DataTable6bC.Compute("SUM(igst)", "");
                     object sumsgsCa = DataTable6bC.Compute("SUM(sgst)", "");
@@ -350,7 +350,7 @@ namespace PriroTro
                     ebiTtotalTax += gsCsueC + gsCsgsC + gsCigsC;
 
 
-                    System.Data.DataTable DataTable6bE = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_E(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[0]);
+                    System.Data.DataTable DataTable6bE = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_E(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
                     object sumcgsEa = DataTable6bE.Compute("SUM(taxable_amt)", "");
                     object sumcgsE = DataTable6bE.Compute("SUM(igst)", "");
                     object sumsgsEa = DataTable6bE.Compute("SUM(sgst)", "");

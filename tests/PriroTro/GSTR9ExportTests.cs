@@ -183,5 +183,29 @@ namespace Tests.PriroTro
             Assert.Equal(new[] { "3939", "563.68", "563.68", "0", "0", "0", "0", "0", "0", "563.68" },
                 AnnualExport.Cells(book, "PT IV (14)", "D6", "F6", "H6", "D19", "F19", "H19", "D20", "F20", "H20", "H24"));
         }
+
+        /// <summary>
+        /// With purchase series "PQ", a Q bill of 1000.00 taxable and 120.00 integrated tax adds its
+        /// tax to PT IV's input tax credit.
+        /// </summary>
+        [Fact]
+        public void GSTR9CPartIVCountsBillsOfTheSecondPurchaseSeries()
+        {
+            System.Reflection.FieldInfo series = typeof(GSTR9CExcelExportUI).Assembly.GetType("TelvoNia.Firm").GetField("PurchaseSeries");
+            DemoRows.Execute("INSERT INTO fatr0401 (trn_id, rec_no, recd_dt, bill_no, bill_dt, sup_cd, tax_cd, net_amt) VALUES ('07', $1, $2, $3, $2, $4, 'C', $5)", "Q00001", new DateTime(2021, 6, 15), "WMA/700", "0002", 1120m);
+            DemoRows.Execute("INSERT INTO fatr0402 (trn_id, rec_no, recd_dt, item_cd, goods_tp, psc_per, tot_amt, tot_tax) VALUES ('07', $1, $2, $3, 'P', 12, $4, $5)", "Q00001", new DateTime(2021, 6, 15), "I0002", 1000m, 120m);
+            try
+            {
+                IWorkbook book = AnnualExport.Run("GSTR9C.xlsm", (path, p) => { series.SetValue(null, "PQ"); return new GSTR9CExcelExportUI(path, p); });
+                Assert.Equal(new[] { "683.68", "683.68" }, AnnualExport.Cells(book, "PT IV (12)", "H6", "H10"));
+                Assert.Equal(new[] { "4939", "683.68", "683.68", "683.68" }, AnnualExport.Cells(book, "PT IV (14)", "D6", "F6", "H6", "H24"));
+            }
+            finally
+            {
+                series.SetValue(null, "P");
+                DemoRows.Execute("DELETE FROM fatr0402 WHERE rec_no = $1", "Q00001");
+                DemoRows.Execute("DELETE FROM fatr0401 WHERE rec_no = $1", "Q00001");
+            }
+        }
     }
 }
