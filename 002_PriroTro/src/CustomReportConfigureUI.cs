@@ -35,6 +35,8 @@ namespace PriroTro
             listBox_reports.DisplayMember = "rep_name";
             listBox_reports.DataSource = _customReports;
             listBox_reports.SelectedIndex = -1;
+            // Under Mono the bound list selects its first report once shown; the dialog opens with none.
+            Shown += (s, e) => { listBox_reports.SelectedIndex = -1; textBox_name.Text = ""; };
         }
 
         private DataRow SelectedReport

@@ -6,14 +6,17 @@ namespace PriroTro
     static class Program
     {
         /// <summary>
-        /// Opens the home window for the firm code given on the command line.
+        /// Opens the home window for the firm code given on the command line; the window closes
+        /// itself when the firm cannot be read.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new ALTAVEXReportingHomeUI(args[0]));
+            ALTAVEXReportingHomeUI home = new ALTAVEXReportingHomeUI(args[0]);
+            if (!home.IsDisposed)
+                Application.Run(home);
         }
     }
 }

@@ -120,6 +120,18 @@ namespace Tests.PriroTro
         }
 
         [Fact]
+        public void DialogOpensWithNoReportChosenSoAddAtOnceAsksForAName()
+        {
+            using (CustomReportConfigureUI ui = Configure())
+            {
+                Application.DoEvents();
+                Find<Button>(ui, "button_add").PerformClick();
+                Assert.Equal("Report name can not be blank", Find<Label>(ui, "label_message").Text);
+                Assert.Equal(2, Read().Rows.Count);
+            }
+        }
+
+        [Fact]
         public void MissingTableGivesTheWordingTheHomeWindowLooksFor()
         {
             CustomReportTableAdapter adapter = new CustomReportTableAdapter();

@@ -165,6 +165,20 @@ namespace Tests.PriroTro
             Assert.DoesNotContain("MessageBoxForm", _seen);
         }
 
+        [Fact]
+        public void UnknownFirmCodeEndsTheProgramQuietlyOnceTheMessageIsClosed()
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { _seen.Add(f.Text); f.Close(); });
+                timer.Start();
+                typeof(ALTAVEXReportingHomeUI).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "999" } });
+            }
+            Assert.Single(_seen);
+            // The firm 001 statics and settings again, for the tests that follow.
+            Home.Open().Dispose();
+        }
+
         [Theory]
         [InlineData("Email", false, "ALTAVEXMail.log", "1")]
         [InlineData("MatchGSTR2", true, "PKSGSTMatch.log", "001")]

@@ -109,6 +109,24 @@ namespace Tests.PriroTro
         }
 
         [Fact]
+        public void CreditNoteWithAnOddPaisaOfTaxShowsTheRecordedTaxAndAmount()
+        {
+            DemoRows.Execute("INSERT INTO fatr1501 (acc_no, acc_dt, acc_tp, note_tp, acc_cd, tax_cd, inv_no, inv_dt, reason, net_amt) VALUES ($1, $2, 'CUST', 'Goods', $3, '', $4, $5, '01-Sales Return', $6)",
+                "C0099", new DateTime(2021, 5, 27), "0001", "A000003", new DateTime(2021, 5, 3), 483.95m);
+            DemoRows.Execute("INSERT INTO fatr1502 (acc_no, item_cd, goods_tp, qty_p, pack, tot_amt, tot_tax, tax_per) VALUES ($1, $2, 'R', 1, 10, $3, $4, 12)", "C0099", "I0001", 432.10m, 51.85m);
+            try
+            {
+                DataRow note = new ReportViewerUI("CreditNote_NoteWise").GetReportData(May).Select("note_no = 'C0099'").Single();
+                Assert.Equal(new[] { 51.85m, 483.95m }, new[] { (decimal)note["gst_amt"], (decimal)note["note_amt"] });
+            }
+            finally
+            {
+                DemoRows.Execute("DELETE FROM fatr1502 WHERE acc_no = $1", "C0099");
+                DemoRows.Execute("DELETE FROM fatr1501 WHERE acc_no = $1", "C0099");
+            }
+        }
+
+        [Fact]
         public void InvalidGSTINListsTheDemoPartyWithABadGSTIN()
         {
             DataTable rows = new ReportViewerUI("ValidateGSTIN").GetReportData(May);

@@ -24,12 +24,12 @@ namespace PriroTro.DataSetRetailTableAdapters
 {
     /// <summary>
     /// Notes in fatr1501/fatr1502: numbers starting with 'C' are credit notes to customers, 'D'
-    /// debit notes to suppliers. One row per note and rate; tax1_amt and tax2_amt are the halves
-    /// of the tax.
+    /// debit notes to suppliers. One row per note and rate; tax1_amt is half the tax, rounded,
+    /// and tax2_amt the rest.
     /// </summary>
     public partial class CrDrNoteTableAdapter : VfpTableAdapter
     {
-        private const string NoteColumns = @"TRIM(fatr1501.acc_no) AS note_no, fatr1501.net_amt AS note_value, fatr1502.tax_per AS gst_rate, SUM(fatr1502.tot_amt - fatr1502.tot_dis) AS taxable_amt, 0.00 AS cess, TRIM(fatr1501.inv_no) AS invoice_no, 'N' AS pre_gst, 'N' AS reverse_charge, TRIM(fatr1501.reason) AS reason, fatr1501.tax_cd AS tax_code, SUM(ROUND(fatr1502.tot_tax / 2, 2)) AS tax1_amt, SUM(ROUND(fatr1502.tot_tax / 2, 2)) AS tax2_amt";
+        private const string NoteColumns = @"TRIM(fatr1501.acc_no) AS note_no, fatr1501.net_amt AS note_value, fatr1502.tax_per AS gst_rate, SUM(fatr1502.tot_amt - fatr1502.tot_dis) AS taxable_amt, 0.00 AS cess, TRIM(fatr1501.inv_no) AS invoice_no, 'N' AS pre_gst, 'N' AS reverse_charge, TRIM(fatr1501.reason) AS reason, fatr1501.tax_cd AS tax_code, SUM(ROUND(fatr1502.tot_tax / 2, 2)) AS tax1_amt, SUM(fatr1502.tot_tax - ROUND(fatr1502.tot_tax / 2, 2)) AS tax2_amt";
         private const string NoteGroup = " GROUP BY note_no, note_date, note_value, gst_rate, invoice_no, invoice_date, reason, tax_code, gstin, name, pos, state_code ORDER BY note_no, gst_rate";
 
         public virtual int Fill_CreditNote(DataSetRetail.CrDrNoteDataTable dataTable, DateTime acc_dt, DateTime acc_dt1)
