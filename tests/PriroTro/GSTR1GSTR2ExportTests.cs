@@ -28,8 +28,6 @@ namespace Tests.PriroTro
             global::PriroTro.Properties.Settings.Default["ConnectionStringData"] = "Provider=VFPOLEDB.1;Data Source=/demo/PKDRUG5/001";
             ConnectionInfo.FirmDataFolderPath = "/demo/PKDRUG5/001";
             Environment.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(GSTR1GSTR2ExportTests).Assembly.CodeBase).LocalPath);
-            // The exports report through message boxes on their worker threads: one recorder closes them for all tests.
-            Messages.Clear();
         }
 
         private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
@@ -49,7 +47,8 @@ namespace Tests.PriroTro
                     Find<DateTimePicker>(ui, "dateTimePicker_toDate").Value = to;
                     Find<Button>(ui, "button_ok").PerformClick();
                 };
-                ui.ShowDialog();
+                // The exports report through message boxes on their worker threads: the recorder closes them.
+                AnnualExport.RecordingMessages(() => ui.ShowDialog());
             }
         }
 
@@ -126,7 +125,6 @@ namespace Tests.PriroTro
         [Fact]
         public void GSTR1JsonStopsAtAnInvalidCustomerGSTINWithoutWritingTheFile()
         {
-            lock (Messages) Messages.Clear();
             string path = ExportGSTR1(new DateTime(2021, 5, 1), new DateTime(2021, 5, 31), "JSON", "V2");
             Assert.False(File.Exists(path));
             lock (Messages)

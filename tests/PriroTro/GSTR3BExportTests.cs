@@ -28,10 +28,9 @@ namespace Tests.PriroTro
         [Fact]
         public void GSTR3BForAMonthWithoutBillsHoldsZeros()
         {
-            lock (AnnualExport.Messages) AnnualExport.Messages.Clear();
             string path = Path.Combine(Path.GetTempPath(), "GSTR3B_" + Guid.NewGuid().ToString("N") + ".xlsm");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GSTR3B.xlsm"), path);
-            new GSTR3BExcelExportUI(path, new UserInputParameters { Period = new Period(AnnualExport.From.AddMonths(-1), AnnualExport.From.AddDays(-1)) }).ShowDialog();
+            AnnualExport.RecordingMessages(() => new GSTR3BExcelExportUI(path, new UserInputParameters { Period = new Period(AnnualExport.From.AddMonths(-1), AnnualExport.From.AddDays(-1)) }).ShowDialog());
             lock (AnnualExport.Messages) Assert.Empty(AnnualExport.Messages);
             using (FileStream file = File.OpenRead(path))
                 Assert.All(AnnualExport.Cells(NPOI.SS.UserModel.WorkbookFactory.Create(file), "GSTR-3B", "B5", "C5", "D5", "E5", "F5", "B7", "B13", "C13", "D13", "B14", "C14", "B15", "C15", "D15", "B19", "C19"), v => Assert.Equal("0", v));

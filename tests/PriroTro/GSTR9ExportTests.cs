@@ -26,21 +26,40 @@ namespace Tests.PriroTro
                 { "FirmStateCode", "24" }, { "FirmPOS", "24-GUJARAT" }, { "SaleSeries", "AB" }, { "PurchaseSeries", "P" } })
                 firm.GetField(value.Key).SetValue(null, value.Value);
             global::PriroTro.Properties.Settings.Default["ConnectionStringData"] = "Provider=VFPOLEDB.1;Data Source=/demo/PKDRUG5/001";
-            new System.Threading.Timer(_ =>
+        }
+
+        /// <summary>
+        /// Runs the action while a timer records and closes the message boxes (the exports show some
+        /// on their worker threads); the timer stops with the action, so it takes no later test's box.
+        /// </summary>
+        internal static void RecordingMessages(Action action)
+        {
+            bool recording = true;
+            lock (Messages) Messages.Clear();
+            System.Threading.Timer timer = new System.Threading.Timer(_ =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    lock (Messages) Messages.Add(form.Text + "|" + form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form));
-                    form.BeginInvoke(new Action(form.Close));
-                }
+                lock (Messages)
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => recording && f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        Messages.Add(form.Text + "|" + form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form));
+                        form.BeginInvoke(new Action(form.Close));
+                    }
             }, null, 500, 500);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                lock (Messages) recording = false;
+                timer.Dispose();
+            }
         }
 
         internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
         internal static IWorkbook Run(string template, Func<string, UserInputParameters, Form> exportForm, bool? calcGST = null, bool adjustCNDN = false)
         {
-            lock (Messages) Messages.Clear();
             string path = Path.Combine(Path.GetTempPath(), "PriroTro_" + Guid.NewGuid().ToString("N") + Path.GetExtension(template));
             Form dialog = calcGST == null ? (Form)new SelectPeriodUI() : new SelectPeriodGSTR9UI();
             EventHandler<UserInputEventArgs> entered = (s, e) =>
@@ -64,7 +83,7 @@ namespace Tests.PriroTro
                 Find<Button>(dialog, "button_ok").PerformClick();
             };
             using (dialog)
-                dialog.ShowDialog();
+                RecordingMessages(() => dialog.ShowDialog());
             lock (Messages) Assert.Empty(Messages);
             using (FileStream file = File.OpenRead(path))
                 return WorkbookFactory.Create(file);
