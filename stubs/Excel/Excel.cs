@@ -38,6 +38,13 @@ namespace Microsoft.Office.Interop.Excel
                             workbook.Save();
             }
         }
+
+        /// <summary>Ends the application: open workbooks are dropped and unsaved edits are lost.</summary>
+        public void Quit()
+        {
+            Workbooks.Opened.Clear();
+            ActiveWorkbook = null;
+        }
     }
 
     public class Workbooks
@@ -54,7 +61,7 @@ namespace Microsoft.Office.Interop.Excel
             object WriteResPassword = null, object IgnoreReadOnlyRecommended = null, object Origin = null, object Delimiter = null, object Editable = null,
             object Notify = null, object Converter = null, object AddToMru = null, object Local = null, object CorruptLoad = null)
         {
-            Workbook workbook = new Workbook(Convert.ToString(Filename));
+            Workbook workbook = new Workbook(Convert.ToString(Filename), _application);
             Opened.Add(workbook);
             _application.ActiveWorkbook = workbook;
             return workbook;
@@ -64,6 +71,7 @@ namespace Microsoft.Office.Interop.Excel
     public class Workbook
     {
         private readonly string _path;
+        private readonly Application _application;
         internal readonly IWorkbook Book;
         internal bool Dirty;
         private ICellStyle _dateStyle;
@@ -81,9 +89,10 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        internal Workbook(string path)
+        internal Workbook(string path, Application application)
         {
             _path = path;
+            _application = application;
             using (MemoryStream memory = new MemoryStream(File.ReadAllBytes(path)))
                 Book = WorkbookFactory.Create(memory);
             Sheets = new Sheets(this);
@@ -96,6 +105,16 @@ namespace Microsoft.Office.Interop.Excel
             using (FileStream file = new FileStream(_path, FileMode.Create, FileAccess.Write))
                 Book.Write(file, false);
             Dirty = false;
+        }
+
+        /// <summary>Closes the workbook, saving it first only when SaveChanges is true.</summary>
+        public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
+        {
+            if (SaveChanges is bool save && save)
+                Save();
+            _application.Workbooks.Opened.Remove(this);
+            if (_application.ActiveWorkbook == this)
+                _application.ActiveWorkbook = null;
         }
     }
 
