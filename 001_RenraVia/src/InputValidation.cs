@@ -73,7 +73,8 @@ namespace RenraVia
         /// <returns>Returns a string message</returns>
         public static string DecimalValidation(string inputDecimal, bool allowEmptyOrNull, bool allowZero, bool allowNegative)
         {
-            // A lone "." is rejected before it reaches Convert.ToDecimal in the branches below.
+            decimal number;
+            // A lone "." and any other text that is not a number are rejected before the branches below.
             if (inputDecimal == ".")
             {
                 return "Invalid input.";
@@ -84,12 +85,16 @@ namespace RenraVia
                 if (!allowEmptyOrNull)
                     return "Can not be blank.";
             }
-            else if (Convert.ToDecimal(inputDecimal) == 0)
+            else if (!decimal.TryParse(inputDecimal, out number))
+            {
+                return "Invalid input.";
+            }
+            else if (number == 0)
             {
                 if (!allowZero)
                     return "Can not be 0.";
             }
-            else if (Convert.ToDecimal(inputDecimal) < 0)
+            else if (number < 0)
             {
                 if (!allowNegative)
                     return "Can not be negative or less than 0.";
@@ -178,8 +183,15 @@ namespace RenraVia
             else
             {
                 // The zero test runs before the range tests, so a zero outside the range still
-                // reports the zero message.
-                cellData = Convert.ToDecimal(cellValue);
+                // reports the zero message. Text that is not a number is reported, not converted.
+                try
+                {
+                    cellData = Convert.ToDecimal(cellValue);
+                }
+                catch (FormatException)
+                {
+                    return "Enter valid number.";
+                }
                 if (!allowZero && cellData == 0)
                     return "Can not be 0";
                 else if (cellData < minVal)
@@ -215,9 +227,10 @@ namespace RenraVia
             }
             else
             {
-                // The cell value is converted with Convert.ToInt32, then checked for zero first
+                // The cell value must read as a whole number, then it is checked for zero first
                 // and then against the range.
-                cellData = Convert.ToInt32(cellValue);
+                if (!int.TryParse(Convert.ToString(cellValue), out cellData))
+                    return "Enter valid whole number.";
                 if (!allowZero && cellData == 0)
                     return "Can not be 0";
                 else if (cellData < minVal)
@@ -255,23 +268,23 @@ namespace RenraVia
                 return "Enter valid expiry MM/YY.";
 
             string month, year;
+            int monthNumber, yearNumber;
             // Splitting on '/' gives "12" and "27" for "12/27". Any part after a second slash is
             // not read.
             month = cellData.Split('/')[0];
             year = cellData.Split('/')[1];
-            // "0" and "00" are caught as text before the numeric check, which only tests the upper
-            // bound of 12.
-            if ((month == "0" || month == "00") || Convert.ToInt32(month) > 12)
+            // The month must be a number from 1 to 12.
+            if (!int.TryParse(month, out monthNumber) || monthNumber < 1 || monthNumber > 12)
                 return "Enter valid month between 1-12";
             // A single-digit year is refused so that the "20" prefix below always yields a year in
-            // the 2000s.
-            if (year.Length == 1)
+            // the 2000s, and so is a year that is not a number.
+            if (year.Length == 1 || !int.TryParse("20" + year, out yearNumber))
                 return "Enter a valid year YY";
 
             // Prefixing "20" turns a two-digit year into a full year, e.g. "27" becomes 2027. Only
             // the year is compared with today's year, so any month in the current year is
             // accepted.
-            if (Convert.ToInt32("20" + year) < DateTime.Today.Year)
+            if (yearNumber < DateTime.Today.Year)
                 return "Can not enter past year.";
 
             return string.Empty;

@@ -85,12 +85,14 @@ namespace MireRio
                 else
                 {
                     Application.Exit();
+                    return;
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
                 Application.Exit();
+                return;
             }
 
             if (GetFirmDataPath())

@@ -125,5 +125,12 @@ namespace Tests.MireRio
             var files = Run(out _, args);
             Assert.Equal(expected, files.Keys.OrderBy(k => k, StringComparer.Ordinal));
         }
+
+        [Fact]
+        public void Main_WithoutArgumentsEndsWithoutAWindow()
+        {
+            Assert.Empty(Run(out bool windowOpened));
+            Assert.False(windowOpened);
+        }
     }
 }

@@ -41,15 +41,11 @@ namespace Tests.RenraVia
         [InlineData("-1.5", true, true, false, "Can not be negative or less than 0.")]
         [InlineData("-1.5", true, true, true, "")]
         [InlineData("2.5", false, false, false, "")]
+        [InlineData("-", true, true, true, "Invalid input.")]
+        [InlineData("abc", true, true, true, "Invalid input.")]
         public void DecimalValidation_Branches(string input, bool allowEmpty, bool allowZero, bool allowNegative, string expected)
         {
             Assert.Equal(expected, InputValidation.DecimalValidation(input, allowEmpty, allowZero, allowNegative));
-        }
-
-        [Fact]
-        public void DecimalValidation_NonNumberThrows()
-        {
-            Assert.Throws<FormatException>(() => InputValidation.DecimalValidation("abc", true, true, true));
         }
 
         [Theory]
@@ -87,6 +83,7 @@ namespace Tests.RenraVia
         [InlineData(0.5, true, true, "Enter value greater than 1.00")]
         [InlineData(100.25, true, true, "Enter value less than 99.50")]
         [InlineData(50, false, false, "")]
+        [InlineData("12,5 Rs", true, true, "Enter valid number.")]
         public void ValidateDecimalCell_Branches(object cell, bool allowEmpty, bool allowZero, string expected)
         {
             Assert.Equal(expected, InputValidation.ValidateDecimalCell(cell, allowEmpty, allowZero, 1m, 99.5m));
@@ -105,6 +102,10 @@ namespace Tests.RenraVia
         [InlineData(0, true, true, "Enter value greater than 1")]
         [InlineData(1001, true, true, "Enter value less than 1000")]
         [InlineData("1000", true, true, "")]
+        [InlineData(10.0, true, true, "")]
+        [InlineData("ten", true, true, "Enter valid whole number.")]
+        [InlineData("2.5", true, true, "Enter valid whole number.")]
+        [InlineData(2.5, true, true, "Enter valid whole number.")]
         public void ValidateIntegerCell_Branches(object cell, bool allowEmpty, bool allowZero, string expected)
         {
             Assert.Equal(expected, InputValidation.ValidateIntegerCell(cell, allowEmpty, allowZero, 1, 1000));
@@ -122,6 +123,9 @@ namespace Tests.RenraVia
         [InlineData("12/10", false, "Can not enter past year.")]
         [InlineData("1/99", false, "")]
         [InlineData("12/99/01", false, "")]
+        [InlineData("/300", false, "Enter valid month between 1-12")]
+        [InlineData("ab/30", false, "Enter valid month between 1-12")]
+        [InlineData("12/ab", false, "Enter a valid year YY")]
         public void ValidateExpiryCell_Branches(object cell, bool allowEmpty, string expected)
         {
             Assert.Equal(expected, InputValidation.ValidateExpiryCell(cell, allowEmpty));
