@@ -528,6 +528,7 @@ namespace PriroTro
             this.Controls.Add(this.tableLayoutPanel1);
             this.Name = "GSTR9CExcelExportUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR9ExcelExportUI_FormClosing);
             this.Shown += new System.EventHandler(this.GSTR9ExcelExportUI_Shown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();

@@ -204,26 +204,29 @@ namespace Tests.PriroTro
         }
 
         /// <summary>
-        /// With purchase series "PQ", a Q bill of 1000.00 taxable and 120.00 integrated tax adds its
-        /// tax to PT IV's input tax credit.
+        /// With purchase series "PQ", a Q bill with inputs (1000.00 taxable, 120.00 integrated tax), a
+        /// service (200.00, 36.00) and capital goods (500.00, 90.00) adds to PT IV rows 6, 19 and 20.
         /// </summary>
         [Fact]
         public void GSTR9CPartIVCountsBillsOfTheSecondPurchaseSeries()
         {
             System.Reflection.FieldInfo series = typeof(GSTR9CExcelExportUI).Assembly.GetType("TelvoNia.Firm").GetField("PurchaseSeries");
-            DemoRows.Execute("INSERT INTO fatr0401 (trn_id, rec_no, recd_dt, bill_no, bill_dt, sup_cd, tax_cd, net_amt) VALUES ('07', $1, $2, $3, $2, $4, 'C', $5)", "Q00001", new DateTime(2021, 6, 15), "WMA/700", "0002", 1120m);
-            DemoRows.Execute("INSERT INTO fatr0402 (trn_id, rec_no, recd_dt, item_cd, goods_tp, psc_per, tot_amt, tot_tax) VALUES ('07', $1, $2, $3, 'P', 12, $4, $5)", "Q00001", new DateTime(2021, 6, 15), "I0002", 1000m, 120m);
+            DemoRows.Execute("INSERT INTO fams0301 (item_cd, hsn_cd, gstitem_cd) VALUES ('I0008', '99831100', 'G'), ('I0009', '84198990', 'C')");
+            DemoRows.Execute("INSERT INTO fatr0401 (trn_id, rec_no, recd_dt, bill_no, bill_dt, sup_cd, tax_cd, net_amt) VALUES ('07', $1, $2, $3, $2, $4, 'C', $5)", "Q00001", new DateTime(2021, 6, 15), "WMA/700", "0002", 1946m);
+            DemoRows.Execute("INSERT INTO fatr0402 (trn_id, rec_no, recd_dt, item_cd, goods_tp, psc_per, tot_amt, tot_tax) VALUES ('07', $1, $2, $3, 'P', 12, $4, $5), ('07', $1, $2, 'I0008', 'P', 18, 200, 36), ('07', $1, $2, 'I0009', 'P', 18, 500, 90)", "Q00001", new DateTime(2021, 6, 15), "I0002", 1000m, 120m);
             try
             {
                 IWorkbook book = AnnualExport.Run("GSTR9C.xlsm", (path, p) => { series.SetValue(null, "PQ"); return new GSTR9CExcelExportUI(path, p); });
-                Assert.Equal(new[] { "683.68", "683.68" }, AnnualExport.Cells(book, "PT IV (12)", "H6", "H10"));
-                Assert.Equal(new[] { "4939", "683.68", "683.68", "683.68" }, AnnualExport.Cells(book, "PT IV (14)", "D6", "F6", "H6", "H24"));
+                Assert.Equal(new[] { "809.68", "809.68" }, AnnualExport.Cells(book, "PT IV (12)", "H6", "H10"));
+                Assert.Equal(new[] { "4939", "683.68", "683.68", "200", "36", "36", "500", "90", "90", "809.68" },
+                    AnnualExport.Cells(book, "PT IV (14)", "D6", "F6", "H6", "D19", "F19", "H19", "D20", "F20", "H20", "H24"));
             }
             finally
             {
                 series.SetValue(null, "P");
                 DemoRows.Execute("DELETE FROM fatr0402 WHERE rec_no = $1", "Q00001");
                 DemoRows.Execute("DELETE FROM fatr0401 WHERE rec_no = $1", "Q00001");
+                DemoRows.Execute("DELETE FROM fams0301 WHERE item_cd IN ('I0008', 'I0009')");
             }
         }
     }
