@@ -188,6 +188,9 @@ namespace PriroTro
                 else
                     MessageBox.Show(ex.ToString());
 
+                if (wb != null) wb.Close(false);
+                if (excelApp != null) excelApp.Quit();
+
                 ws = null;
                 wb = null;
                 excelApp = null;

@@ -391,6 +391,9 @@ namespace PriroTro
                 else
                     MessageBox.Show(ex.ToString());
 
+                if (oXL != null)
+                    oXL.Visible = true;
+
                 oSheet = null;
                 oWB = null;
                 oXL = null;
@@ -400,9 +403,6 @@ namespace PriroTro
                     excelLoaded = true;
                     Close();
                 }));
-
-                if (oXL != null)
-                    oXL.Visible = true;
             }
         }
 
@@ -591,6 +591,9 @@ namespace PriroTro
                 else
                     MessageBox.Show(ex.ToString());
 
+                if (oXL != null)
+                    oXL.Visible = true;
+
                 oSheet = null;
                 oWB = null;
                 oXL = null;
@@ -600,9 +603,6 @@ namespace PriroTro
                     excelLoaded = true;
                     Close();
                 }));
-
-                if (oXL != null)
-                    oXL.Visible = true;
             }
         }
 
