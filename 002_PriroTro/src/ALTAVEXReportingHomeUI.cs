@@ -205,6 +205,7 @@ namespace PriroTro
                         toProcess.Parameter5 = GetFilterType(Convert.ToString(reportData["rep_fil3"]).Trim());
                         UserInputUI ui = new UserInputUI("CUSTOM", toProcess, reportData);
                         ui.ShowDialog();
+                        ui.Dispose();
                         return;
                     }
 
@@ -225,6 +226,7 @@ namespace PriroTro
                         SelectPeriodUI ui = new SelectPeriodUI();
                         ui.UserInputEntered += SelectMonthYearUI_ParametersEntered;
                         ui.ShowDialog();
+                        ui.Dispose();
                     }
                     else if (_reportName == "GSTR9_Excel_Tool")
                     {
@@ -232,6 +234,7 @@ namespace PriroTro
                         SelectPeriodGSTR9UI ui = new SelectPeriodGSTR9UI();
                         ui.UserInputEntered += SelectMonthYearUI_ParametersEntered;
                         ui.ShowDialog();
+                        ui.Dispose();
                     }
                     else if (_reportName == "Email")
                     {
@@ -249,6 +252,7 @@ namespace PriroTro
                                 CustomReportConfigureUI ui1 = new CustomReportConfigureUI(_customReportsDataTable);
                                 ui1.CustomReportConfigured += CustomReportConfigureUI_CustomReportConfigured;
                                 ui1.ShowDialog();
+                                ui1.Dispose();
                                 return;
                             // Parameters 0 to 2 are always REG_UNREG, STATE_CENTRAL and
                             // CASH_CREDIT. Only 3 to 5 differ between reports.
@@ -337,6 +341,7 @@ namespace PriroTro
                                 toProcess.Parameter2 = ReportParameterType.CASH_CREDIT;
                                 UserInputBasicUI ui2 = new UserInputBasicUI(_reportName, toProcess);
                                 ui2.ShowDialog();
+                                ui2.Dispose();
                                 return;
                         } // case
                         // A null toProcess means the Tag has no case above, for example GSTR1_B2B
@@ -346,11 +351,13 @@ namespace PriroTro
                         {
                             UserInputUI ui = new UserInputUI(_reportName, toProcess);
                             ui.ShowDialog();
+                            ui.Dispose();
                         }
                         else
                         {
                             ReportViewerUI ui = new ReportViewerUI(_reportName);
                             ui.ShowDialog();
+                            ui.Dispose();
                         }
                     }
                     else
@@ -606,6 +613,7 @@ namespace PriroTro
                 SelectFileTypeUI ui = new SelectFileTypeUI();
                 ui.FileTypeSelected += SelectFileTypeUI_ExportFileTypeSelected;
                 ui.ShowDialog();
+                ui.Dispose();
 
                 if (String.IsNullOrWhiteSpace(_gstrExportFileType))
                     return;
@@ -670,6 +678,7 @@ namespace PriroTro
                     {
                         GSTR1ExcelExportUI gstr1ExcelExportUI = new GSTR1ExcelExportUI(_gstrExportFileType, saveFileName, e.UserInputParameters, version);
                         gstr1ExcelExportUI.ShowDialog();
+                        gstr1ExcelExportUI.Dispose();
                     }
                 }
                 else
@@ -708,6 +717,7 @@ namespace PriroTro
                     {
                         GSTR1ExcelExportUI gstr1ExcelExportUI = new GSTR1ExcelExportUI(saveFileName, e.UserInputParameters, version);
                         gstr1ExcelExportUI.ShowDialog();
+                        gstr1ExcelExportUI.Dispose();
                     }
                 }
             }
@@ -756,6 +766,7 @@ namespace PriroTro
                 {
                     GSTR2ExcelExportUI gstr2ExcelExportUI = new GSTR2ExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr2ExcelExportUI.ShowDialog();
+                    gstr2ExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -800,6 +811,7 @@ namespace PriroTro
                 {
                     GSTR3BExcelExportUI gstr3bExcelExportUI = new GSTR3BExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr3bExcelExportUI.ShowDialog();
+                    gstr3bExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -856,6 +868,7 @@ namespace PriroTro
                     {
                         GSTR4AnnualExcelExportUI gstr4AnnualExcelExportUI = new GSTR4AnnualExcelExportUI(_gstrExportFileType, saveFileName, e.UserInputParameters);
                         gstr4AnnualExcelExportUI.ShowDialog();
+                        gstr4AnnualExcelExportUI.Dispose();
                     }
                 }
                 else
@@ -879,6 +892,7 @@ namespace PriroTro
                     {
                         GSTR4AnnualExcelExportUI gstr4AnnualExcelExportUI = new GSTR4AnnualExcelExportUI(saveFileName, e.UserInputParameters);
                         gstr4AnnualExcelExportUI.ShowDialog();
+                        gstr4AnnualExcelExportUI.Dispose();
                     }
                 }
             }
@@ -924,6 +938,7 @@ namespace PriroTro
                 {
                     GSTR9ExcelExportUI gstr9ExcelExportUI = new GSTR9ExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr9ExcelExportUI.ShowDialog();
+                    gstr9ExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -965,6 +980,7 @@ namespace PriroTro
                 {
                     GSTR9AExcelExportUI gstr9AExcelExportUI = new GSTR9AExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr9AExcelExportUI.ShowDialog();
+                    gstr9AExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1006,6 +1022,7 @@ namespace PriroTro
                 {
                     GSTR9CExcelExportUI gstr9CExcelExportUI = new GSTR9CExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr9CExcelExportUI.ShowDialog();
+                    gstr9CExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1055,6 +1072,7 @@ namespace PriroTro
                 {
                     Purchase_Register_ExportUI purchaseRegisterExportUI = new Purchase_Register_ExportUI(saveFileName, e.UserInputParameters);
                     purchaseRegisterExportUI.ShowDialog();
+                    purchaseRegisterExportUI.Dispose();
                 }
             }
             catch (Exception ex)
