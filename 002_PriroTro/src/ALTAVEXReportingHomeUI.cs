@@ -613,7 +613,6 @@ namespace PriroTro
                 SelectFileTypeUI ui = new SelectFileTypeUI();
                 ui.FileTypeSelected += SelectFileTypeUI_ExportFileTypeSelected;
                 ui.ShowDialog();
-                ui.Dispose();
 
                 if (String.IsNullOrWhiteSpace(_gstrExportFileType))
                     return;
@@ -678,7 +677,6 @@ namespace PriroTro
                     {
                         GSTR1ExcelExportUI gstr1ExcelExportUI = new GSTR1ExcelExportUI(_gstrExportFileType, saveFileName, e.UserInputParameters, version);
                         gstr1ExcelExportUI.ShowDialog();
-                        gstr1ExcelExportUI.Dispose();
                     }
                 }
                 else
@@ -717,7 +715,6 @@ namespace PriroTro
                     {
                         GSTR1ExcelExportUI gstr1ExcelExportUI = new GSTR1ExcelExportUI(saveFileName, e.UserInputParameters, version);
                         gstr1ExcelExportUI.ShowDialog();
-                        gstr1ExcelExportUI.Dispose();
                     }
                 }
             }
@@ -766,7 +763,6 @@ namespace PriroTro
                 {
                     GSTR2ExcelExportUI gstr2ExcelExportUI = new GSTR2ExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr2ExcelExportUI.ShowDialog();
-                    gstr2ExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -811,7 +807,6 @@ namespace PriroTro
                 {
                     GSTR3BExcelExportUI gstr3bExcelExportUI = new GSTR3BExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr3bExcelExportUI.ShowDialog();
-                    gstr3bExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -868,7 +863,6 @@ namespace PriroTro
                     {
                         GSTR4AnnualExcelExportUI gstr4AnnualExcelExportUI = new GSTR4AnnualExcelExportUI(_gstrExportFileType, saveFileName, e.UserInputParameters);
                         gstr4AnnualExcelExportUI.ShowDialog();
-                        gstr4AnnualExcelExportUI.Dispose();
                     }
                 }
                 else
@@ -892,7 +886,6 @@ namespace PriroTro
                     {
                         GSTR4AnnualExcelExportUI gstr4AnnualExcelExportUI = new GSTR4AnnualExcelExportUI(saveFileName, e.UserInputParameters);
                         gstr4AnnualExcelExportUI.ShowDialog();
-                        gstr4AnnualExcelExportUI.Dispose();
                     }
                 }
             }
@@ -938,7 +931,6 @@ namespace PriroTro
                 {
                     GSTR9ExcelExportUI gstr9ExcelExportUI = new GSTR9ExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr9ExcelExportUI.ShowDialog();
-                    gstr9ExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -980,7 +972,6 @@ namespace PriroTro
                 {
                     GSTR9AExcelExportUI gstr9AExcelExportUI = new GSTR9AExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr9AExcelExportUI.ShowDialog();
-                    gstr9AExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1022,7 +1013,6 @@ namespace PriroTro
                 {
                     GSTR9CExcelExportUI gstr9CExcelExportUI = new GSTR9CExcelExportUI(saveFileName, e.UserInputParameters);
                     gstr9CExcelExportUI.ShowDialog();
-                    gstr9CExcelExportUI.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1072,7 +1062,6 @@ namespace PriroTro
                 {
                     Purchase_Register_ExportUI purchaseRegisterExportUI = new Purchase_Register_ExportUI(saveFileName, e.UserInputParameters);
                     purchaseRegisterExportUI.ShowDialog();
-                    purchaseRegisterExportUI.Dispose();
                 }
             }
             catch (Exception ex)
