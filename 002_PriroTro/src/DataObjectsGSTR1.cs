@@ -88,6 +88,7 @@ namespace DataObjectsGSTR1
         public string pos { get; set; }
         public decimal txval { get; set; }
         public string sply_ty { get; set; }
+        public decimal iamt { get; set; }
         public decimal csamt { get; set; }
         public decimal camt { get; set; }
         public decimal samt { get; set; }

@@ -119,8 +119,8 @@ namespace PriroTro
         /// </summary>
         public void ExportGSTR1(string saveFilePath, UserInputParameters userInputParameters)
         {
-            _Excel.Application excel_app;
-            _Excel.Workbook wb;
+            _Excel.Application excel_app = null;
+            _Excel.Workbook wb = null;
             _Excel._Worksheet excel_sheet;
             _Excel.Range excel_cells = null;
             try
@@ -136,7 +136,7 @@ namespace PriroTro
                 // below writes back to this same path.
                 wb = excel_app.Workbooks.Open(gstr1, misValue, false, misValue, misValue, misValue, true, misValue, misValue, misValue, misValue, misValue, false, misValue, misValue);
                 // Manual calculation keeps Excel from recalculating the template after each of the
-                // many single-cell writes below.
+                // many single-cell writes below; automatic calculation is set back before the save.
                 excel_app.Calculation = _Excel.XlCalculation.xlCalculationManual;
                 bool errorInHSN = false;
 
@@ -464,8 +464,9 @@ namespace PriroTro
                     }
                 }
 
+                excel_app.Calculation = _Excel.XlCalculation.xlCalculationAutomatic;
                 // Excel is made visible and left running with the workbook open for the user. The
-                // references are only dropped below, and Quit is never called.
+                // references are only dropped below, and Quit is called only after a failure.
                 excel_app.Visible = true;
                 try
                 {
@@ -508,6 +509,8 @@ namespace PriroTro
                     MessageBox.Show("Microsoft Excel not installed on this computer.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                     MessageBox.Show(ex1.ToString());
+                if (wb != null) wb.Close(false);
+                if (excel_app != null) excel_app.Quit();
                 excel_sheet = null;
                 wb = null;
                 excel_app = null;
@@ -645,8 +648,9 @@ namespace PriroTro
                     // gives IGST 30. SGST and CGST are the summed SGST of in-state rows.
                     var igst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
                     drAdd["igst"] = igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0;
-                    // With no in-state rows, Compute gives DBNull and that is stored as is.
-                    drAdd["sgst"] = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
+                    // With no in-state rows, Compute gives DBNull, stored as 0.
+                    var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
+                    drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
                     drAdd["cess"] = 0;
                     finalData.Rows.Add(drAdd);
@@ -756,9 +760,12 @@ namespace PriroTro
                     drAdd["gst_rate"] = row["gst_rate"];
                     drAdd["taxable_amt"] = dataTableAll.Compute("SUM(taxable_amt)", "");
 
+                    // The query puts the whole tax of tax code 'C' bills in igst and leaves their sgst 0.
                     var igst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0;
-                    drAdd["sgst"] = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
+                    var centralTax = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    drAdd["igst"] = (igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
+                    var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
+                    drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
                     drAdd["cess"] = 0;
                     finalData.Rows.Add(drAdd);
@@ -848,9 +855,12 @@ namespace PriroTro
                     drAdd["gst_rate"] = row["gst_rate"];
                     drAdd["taxable_amt"] = dataTableAll.Compute("SUM(taxable_amt)", "");
 
+                    // The query puts the whole tax of tax code 'C' bills in igst and leaves their sgst 0.
                     var igst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0;
-                    drAdd["sgst"] = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
+                    var centralTax = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    drAdd["igst"] = (igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
+                    var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
+                    drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
                     drAdd["cess"] = 0;
                     finalData.Rows.Add(drAdd);
@@ -1095,7 +1105,7 @@ namespace PriroTro
                         if (gstr1_b2cs.pos != Firm.FirmStateCode)
                         {
                             gstr1_b2cs.sply_ty = "INTER";
-                            gstr1_b2cs.csamt = Math.Round((Convert.ToDecimal(gstr1_b2cs.rt) * gstr1_b2cs.txval) / 100M, 2);
+                            gstr1_b2cs.iamt = Math.Round((Convert.ToDecimal(gstr1_b2cs.rt) * gstr1_b2cs.txval) / 100M, 2);
                         }
                         else
                         {
@@ -1269,11 +1279,10 @@ namespace PriroTro
                             if (dataTableDocs != null && dataTableDocs.Rows.Count > 0)
                             {
                                 int totalDocuments = dataTableDocs.Rows.Count;
-                                // Here the serial is five characters starting at the third, so
-                                // A000123 gives 123, the same as the Excel sheet's six characters
-                                // after the first.
-                                int sd = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Substring(2, 5));
-                                int ed = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[totalDocuments - 1]["invoice_no"]).Substring(2, 5));
+                                // The serial is the six characters after the first, as on the Excel
+                                // sheet, so A000123 gives 123.
+                                int sd = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Substring(1, 6));
+                                int ed = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[totalDocuments - 1]["invoice_no"]).Substring(1, 6));
                                 docsObj = new DataObjectsGSTR1.docs();
                                 docsObj.num = i;
                                 docsObj.from = Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Trim();

@@ -145,6 +145,56 @@ namespace Tests.PriroTro
             Assert.Equal(3, json["hsn"]["data"].Count());
         }
 
+        private static void AddSale(string invoiceNo, DateTime date, string customer, string item, decimal rate, decimal taxable)
+        {
+            DemoRows.Execute("INSERT INTO fatr0101 (inv_no, inv_dt, inv_tp, cus_cd, doc_cd, tax_cd, net_amt1) VALUES ($1, $2, 'R', $3, '', 'C', $4)", invoiceNo, date, customer, taxable * (100 + rate) / 100);
+            DemoRows.Execute("INSERT INTO fatr0102 (inv_no, item_cd, goods_tp, qty_p, qty_fre, pack, tot_amt, tot_dis, tot_sale, hc_per, tot_hc, gst_per) VALUES ($1, $2, 'S', 4, 0, 10, $3, 0, $3, $4, $5, $4)", invoiceNo, item, taxable, rate, taxable * rate / 100);
+        }
+
+        private static void RemoveSales(params string[] invoiceNos)
+        {
+            foreach (string invoiceNo in invoiceNos)
+            {
+                DemoRows.Execute("DELETE FROM fatr0102 WHERE inv_no = $1", invoiceNo);
+                DemoRows.Execute("DELETE FROM fatr0101 WHERE inv_no = $1", invoiceNo);
+            }
+        }
+
+        [Fact]
+        public void GSTR1JsonWritesInterStateB2CSTaxAsIGSTAndCountsSixDigitSerials()
+        {
+            AddSale("B099999", new DateTime(2021, 7, 5), "0007", "I0006", 28, 100);
+            AddSale("B100001", new DateTime(2021, 7, 9), "0007", "I0006", 28, 100);
+            try
+            {
+                JObject json = JObject.Parse(File.ReadAllText(ExportGSTR1(new DateTime(2021, 7, 1), new DateTime(2021, 7, 31), "JSON", "V2")));
+                Assert.Equal("28|07|200|INTER|56|0", string.Join("|", json["b2cs"].Select(b => b["rt"] + "|" + b["pos"] + "|" + (decimal)b["txval"] + "|" + b["sply_ty"] + "|" + (decimal?)b["iamt"] + "|" + (decimal)b["csamt"])));
+                Assert.Equal("B099999|B100001|3|1", string.Join("|", json["doc_issue"]["doc_det"].Select(d => d["docs"][0]["from"] + "|" + d["docs"][0]["to"] + "|" + d["docs"][0]["totnum"] + "|" + d["docs"][0]["cancel"])));
+            }
+            finally
+            {
+                RemoveSales("B099999", "B100001");
+            }
+        }
+
+        [Fact]
+        public void GSTR1ExcelFromMay2025SplitsTheHSNSummaryWithBuyersOutsideTheState()
+        {
+            AddSale("A900001", new DateTime(2025, 5, 10), "0003", "I0001", 12, 100);
+            AddSale("A900002", new DateTime(2025, 5, 12), "0007", "I0006", 28, 100);
+            try
+            {
+                IWorkbook book = Open(ExportGSTR1(new DateTime(2025, 5, 1), new DateTime(2025, 5, 31), "EXCEL", "V2"));
+                Assert.Equal(new[] { "30049099||PCS-PIECES|0.4|112|12|100|12|0|0|0" }, Rows(book, "hsn(b2b)", 11));
+                Assert.Equal(new[] { "33059090||PCS-PIECES|0.4|128|28|100|28|0|0|0" }, Rows(book, "hsn(b2c)", 11));
+                Assert.Null(book.GetSheet("hsn"));
+            }
+            finally
+            {
+                RemoveSales("A900001", "A900002");
+            }
+        }
+
         [Fact]
         public void GSTR1IFFAtAQuarterEndNarrowsB2BToItsLastMonth()
         {
