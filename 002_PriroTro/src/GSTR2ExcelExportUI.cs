@@ -49,8 +49,8 @@ namespace PriroTro
 
         public void ExportGSTR2(string saveFilePath, UserInputParameters userInputParameters)
         {
-            Microsoft.Office.Interop.Excel.Application exapp;
-            Microsoft.Office.Interop.Excel.Workbook exwb;
+            Microsoft.Office.Interop.Excel.Application exapp = null;
+            Microsoft.Office.Interop.Excel.Workbook exwb = null;
             Microsoft.Office.Interop.Excel._Worksheet exsh;
             Microsoft.Office.Interop.Excel.Range exrg = null;
             try
@@ -65,7 +65,7 @@ namespace PriroTro
                 // the file at saveFilePath. The file is also kept off the recent-files list.
                 exwb = exapp.Workbooks.Open(exlfilesave, misValue, false, misValue, misValue, misValue, true, misValue, misValue, misValue, misValue, misValue, false, misValue);
                 // Manual calculation stops the workbook from recalculating after every cell write
-                // in the loops below.
+                // in the loops below; automatic calculation is set back before the save.
                 exapp.Calculation = Microsoft.Office.Interop.Excel.XlCalculation.xlCalculationManual;
 
                 DataTable b2bDataTable = GetB2BDataTable(fromDate, toDate);
@@ -83,10 +83,10 @@ namespace PriroTro
                         }
                         catch (Exception err)
                         {
-                            // A 0x800A03EC COM error at column index 2 is reported and the cell is
-                            // left empty, then writing goes on. Any other error ends the whole
-                            // export.
-                            if (j == 2 && Convert.ToString(err).Contains("0x800A03EC") && Convert.ToString(err).Contains(".COMException"))
+                            // A 0x800A03EC COM error at column index 3 (the invoice date) is reported
+                            // and the cell is left empty, then writing goes on. Any other error ends
+                            // the whole export.
+                            if (j == 3 && Convert.ToString(err).Contains("0x800A03EC") && Convert.ToString(err).Contains(".COMException"))
                                 MessageBox.Show($"Invalid invoice date for bill no: [{Convert.ToString(b2bDataTable.Rows[i][j - 1])}]  :\n\n" + err.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             else
                                 throw err;
@@ -143,7 +143,8 @@ namespace PriroTro
                     }
                 }
 
-                // The application is shown and never quit, so the saved workbook stays open for
+                exapp.Calculation = Microsoft.Office.Interop.Excel.XlCalculation.xlCalculationAutomatic;
+                // The application is shown and not quit, so the saved workbook stays open for
                 // the user. The references are only dropped.
                 exapp.Visible = true;
                 try
@@ -181,6 +182,8 @@ namespace PriroTro
                     MessageBox.Show("Microsoft Excel not installed on this computer.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                     MessageBox.Show(err.ToString());
+                if (exwb != null) exwb.Close(false);
+                if (exapp != null) exapp.Quit();
                 exsh = null;
                 exwb = null;
                 exapp = null;
