@@ -112,8 +112,8 @@ namespace PriroTro
         /// </summary>
         public void ExportGSTR4(string saveFilePath, UserInputParameters userInputParameters)
         {
-            Excel.Application oXL;
-            Excel.Workbook workBook;
+            Excel.Application oXL = null;
+            Excel.Workbook workBook = null;
             Excel.Worksheet wsh;
             Excel.Range cells = null;
             try
@@ -152,8 +152,7 @@ namespace PriroTro
                 }
                 wsh = workBook.Sheets["6. Inward outward supplies"];
                 cells = wsh.get_Range("E7", "E7");
-                // Turnover is written as text. A failed query shows its error and writes 0 rather
-                // than stopping.
+                // Turnover is written as text. A failed query stops the export with its error.
                 cells.Cells[1, 1] = Convert.ToString(GetNonTaxableTurnover(fromDate, toDate));
                 cells = wsh.get_Range("E8", "E8");
                 cells.Cells[1, 1] = Convert.ToString(GetTaxableTurnover(fromDate, toDate));
@@ -199,6 +198,8 @@ namespace PriroTro
                     System.Windows.Forms.MessageBox.Show("Microsoft Excel not installed on this computer.", "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 else
                     System.Windows.Forms.MessageBox.Show(ex.ToString());
+                if (workBook != null) workBook.Close(false);
+                if (oXL != null) oXL.Quit();
                 wsh = null;
                 workBook = null;
                 oXL = null;
@@ -232,43 +233,27 @@ namespace PriroTro
 
         internal decimal GetTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            try
-            {
-                DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
-                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
-                tAdp.Fill_TaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
-                decimal result = 0;
+            DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
+            DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
+            tAdp.Fill_TaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+            decimal result = 0;
 
-                // No row or a NULL total gives 0.
-                if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
-                    result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
-                return result;
-            }
-            catch (Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.ToString());
-                return 0;
-            }
+            // No row or a NULL total gives 0.
+            if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
+                result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
+            return result;
         }
 
         internal decimal GetNonTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            try
-            {
-                DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
-                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
-                tAdp.Fill_NonTaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
-                decimal result = 0;
+            DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
+            DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
+            tAdp.Fill_NonTaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+            decimal result = 0;
 
-                if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
-                    result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
-                return result;
-            }
-            catch (Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.ToString());
-                return 0;
-            }
+            if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
+                result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
+            return result;
         }
         #endregion
 
@@ -340,10 +325,11 @@ namespace PriroTro
                             // number, with halves going to the even one.
                             oitm_det.rt = Convert.ToInt32(dr["gst_rate"]);
                             // drPurch["pos"] always holds Firm.FirmPOS (set in
-                            // GetB2BAnnualDataTable), so this branch depends only on the firm's
-                            // POS and state code. Example: rate 18 on 1000.00 gives iamt 180.00 if
-                            // they differ, else camt = samt = 90.00.
-                            if (Convert.ToString(drPurch["pos"]).Substring(0, 2) != Firm.FirmStateCode)
+                            // GetB2BAnnualDataTable), so the supplier's state (the first two
+                            // characters of its GSTIN) is compared with the firm's state code.
+                            // Example: rate 18 on 1000.00 gives iamt 180.00 if they differ, else
+                            // camt = samt = 90.00.
+                            if (Convert.ToString(drDtpurch["supplier_gstin"]).Substring(0, 2) != Firm.FirmStateCode)
                             {
                                 oitm_det.iamt = Math.Round(Convert.ToDecimal(oitm_det.rt) * oitm_det.txval / 100, 2);
                             }

@@ -248,6 +248,8 @@ namespace PriroTro
                 else
                     MessageBox.Show(ee.ToString());
 
+                if (excelWorkbook != null) excelWorkbook.Close(false);
+                if (_excelApp != null) _excelApp.Quit();
                 excelWorkSheet = null;
                 excelWorkbook = null;
                 _excelApp = null;
@@ -296,16 +298,12 @@ namespace PriroTro
             DataSetRetail.CrDrNoteDataTable tableOriginal = new DataSetRetail.CrDrNoteDataTable();
             new DataSetRetailTableAdapters.CrDrNoteTableAdapter().Fill_DebitNote(tableOriginal, fromDate, toDate);
 
-            DataColumn supply_type = new DataColumn("supply_type", typeof(System.String));
-            DataColumn reverse_charge = new DataColumn("reverse_charge", typeof(System.String));
             DataColumn inv_dt = new DataColumn("inv_dt", typeof(System.String));
             DataColumn note_dt = new DataColumn("note_dt", typeof(System.String));
             DataColumn igst = new DataColumn("igst", typeof(System.Decimal));
             DataColumn cgst = new DataColumn("cgst", typeof(System.Decimal));
             DataColumn sgst = new DataColumn("sgst", typeof(System.Decimal));
             DataColumn action = new DataColumn("action", typeof(System.String));
-            tableOriginal.Columns.Add(supply_type);
-            tableOriginal.Columns.Add(reverse_charge);
             tableOriginal.Columns.Add(inv_dt);
             tableOriginal.Columns.Add(note_dt);
             tableOriginal.Columns.Add(igst);
@@ -326,11 +324,20 @@ namespace PriroTro
                 }
                 catch { dataRow["inv_dt"] = ""; dataRow["note_dt"] = ""; }
 
-                // A note is inter-state when the party's state code differs from the firm's.
+                // A note is inter-state when the party's state code differs from the firm's. Its
+                // whole tax (both halves) is then igst; an intra-state note's halves are cgst and
+                // sgst.
                 if (Convert.ToString(dataRow["state_code"]) != Firm.FirmStateCode)
+                {
                     dataRow["supply_type"] = "Inter State";
+                    dataRow["igst"] = Convert.ToDecimal(dataRow["tax1_amt"]) + Convert.ToDecimal(dataRow["tax2_amt"]);
+                }
                 else
+                {
                     dataRow["supply_type"] = "Intra State";
+                    dataRow["cgst"] = dataRow["tax1_amt"];
+                    dataRow["sgst"] = dataRow["tax2_amt"];
+                }
 
                 // Reason text is matched by substring. Anything other than these two becomes
                 // "Others".
@@ -346,15 +353,11 @@ namespace PriroTro
             DataSetRetail.CrDrNoteDataTable creditNoteTable = new DataSetRetail.CrDrNoteDataTable();
             new DataSetRetailTableAdapters.CrDrNoteTableAdapter().Fill_CreditNote(creditNoteTable, fromDate, toDate);
 
-            DataColumn supply_type2 = new DataColumn("supply_type", typeof(System.String));
-            DataColumn reverse_charge2 = new DataColumn("reverse_charge", typeof(System.String));
             DataColumn inv_dt2 = new DataColumn("inv_dt", typeof(System.String));
             DataColumn note_dt2 = new DataColumn("note_dt", typeof(System.String));
             DataColumn igst2 = new DataColumn("igst", typeof(System.Decimal));
             DataColumn cgst2 = new DataColumn("cgst", typeof(System.Decimal));
             DataColumn sgst2 = new DataColumn("sgst", typeof(System.Decimal));
-            creditNoteTable.Columns.Add(supply_type2);
-            creditNoteTable.Columns.Add(reverse_charge2);
             creditNoteTable.Columns.Add(inv_dt2);
             creditNoteTable.Columns.Add(note_dt2);
             creditNoteTable.Columns.Add(igst2);
@@ -411,24 +414,20 @@ namespace PriroTro
         }
 
         /// <summary>
-        /// Reads total_value from the first row. No row or DBNull gives 0. On error it shows the
-        /// exception and returns 0, so the export goes on with zero turnover.
+        /// Reads total_value from the first row. No row or DBNull gives 0. A failed query throws to
+        /// the export's catch, which shows it and stops the export.
         /// </summary>
         private decimal GetTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            try
-            {
-                DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
-                // Fill_TaxableTurnover takes the five sale series characters.
-                new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_TaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+            DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
+            // Fill_TaxableTurnover takes the five sale series characters.
+            new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_TaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
 
-                decimal total = 0M;
-                if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
-                    total = Convert.ToDecimal(table.Rows[0]["total_value"]);
+            decimal total = 0M;
+            if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
+                total = Convert.ToDecimal(table.Rows[0]["total_value"]);
 
-                return total;
-            }
-            catch (Exception ex) { MessageBox.Show(ex.ToString()); return 0M; }
+            return total;
         }
 
         /// <summary>
@@ -436,18 +435,14 @@ namespace PriroTro
         /// </summary>
         private decimal GetNonTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            try
-            {
-                DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
-                new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_NonTaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+            DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
+            new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_NonTaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
 
-                decimal total = 0M;
-                if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
-                    total = Convert.ToDecimal(table.Rows[0]["total_value"]);
+            decimal total = 0M;
+            if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
+                total = Convert.ToDecimal(table.Rows[0]["total_value"]);
 
-                return total;
-            }
-            catch (Exception ex) { MessageBox.Show(ex.ToString()); return 0M; }
+            return total;
         }
 
         private void GSTR4ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
@@ -511,11 +506,12 @@ namespace PriroTro
                             itm_det.txval = Math.Round(Convert.ToDecimal(taxRate["taxable_amt"]), 2);
                             itm_det.rt = Convert.ToInt32(taxRate["gst_rate"]);
                             // Tax amounts are recomputed from the rate, not read from the
-                            // igst/cgst/sgst columns. Every row's pos is Firm.FirmPOS, so this
-                            // compares its first two characters with the firm's state code.
+                            // igst/cgst/sgst columns. Every row's pos is Firm.FirmPOS, so the
+                            // supplier's state (the first two characters of its GSTIN) is
+                            // compared with the firm's state code.
                             // Example: txval 1000 at rate 18 gives iamt 180 for inter-state, or
                             // camt and samt of 90 each for intra-state.
-                            if (Convert.ToString(invNo["pos"]).Substring(0, 2) != Firm.FirmStateCode)
+                            if (Convert.ToString(supplier["supplier_gstin"]).Substring(0, 2) != Firm.FirmStateCode)
                             {
                                 itm_det.iamt = Math.Round(Convert.ToDecimal(itm_det.rt) * itm_det.txval / 100, 2);
                             }
@@ -611,7 +607,8 @@ namespace PriroTro
                     foreach (DataRow noteNo in noteNoDataTable.Rows)
                     {
                         itemList = new List<cdnr_itms>();
-                        DataTable entries = allCDNRDataTable.Select("gstin='" + Convert.ToString(supplier["gstin"]).Replace("'", "''") + "' AND " + "invoice_no='" + Convert.ToString(noteNo["invoice_no"]).Replace("'", "''") + "'").CopyToDataTable();
+                        DataTable entries = allCDNRDataTable.Select("gstin='" + Convert.ToString(supplier["gstin"]).Replace("'", "''") + "' AND " + "note_no='" + Convert.ToString(noteNo["note_no"]).Replace("'", "''") + "'").CopyToDataTable();
+                        int itemCounter = 1;
                         foreach (DataRow taxRate in entries.Rows)
                         {
                             citm_det = new cdnr_itm_det();
@@ -624,9 +621,10 @@ namespace PriroTro
                             citm_det.csamt = taxRate["cess"] != DBNull.Value ? Math.Round(Convert.ToDecimal(taxRate["cess"]), 2) : 0M;
 
                             citms = new cdnr_itms();
-                            citms.num = 1;
+                            citms.num = itemCounter;
                             citms.itm_det = citm_det;
                             itemList.Add(citms);
+                            itemCounter++;
                         }
 
                         nt = new nt();
