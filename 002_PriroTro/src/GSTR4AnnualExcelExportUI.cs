@@ -233,27 +233,43 @@ namespace PriroTro
 
         internal decimal GetTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
-            DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
-            tAdp.Fill_TaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
-            decimal result = 0;
+            try
+            {
+                DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
+                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
+                tAdp.Fill_TaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+                decimal result = 0;
 
-            // No row or a NULL total gives 0.
-            if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
-                result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
-            return result;
+                // No row or a NULL total gives 0.
+                if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
+                    result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
+                return result;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.ToString());
+                throw;
+            }
         }
 
         internal decimal GetNonTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
-            DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
-            tAdp.Fill_NonTaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
-            decimal result = 0;
+            try
+            {
+                DataSetRetail.GSTR4_SaleDataTable dt = new DataSetRetail.GSTR4_SaleDataTable();
+                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tAdp = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
+                tAdp.Fill_NonTaxableTurnover(dt, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+                decimal result = 0;
 
-            if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
-                result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
-            return result;
+                if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["total_value"] != DBNull.Value)
+                    result = Convert.ToDecimal(dt.Rows[0]["total_value"]);
+                return result;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.ToString());
+                throw;
+            }
         }
         #endregion
 

@@ -414,20 +414,24 @@ namespace PriroTro
         }
 
         /// <summary>
-        /// Reads total_value from the first row. No row or DBNull gives 0. A failed query throws to
-        /// the export's catch, which shows it and stops the export.
+        /// Reads total_value from the first row. No row or DBNull gives 0. On error it shows the
+        /// exception and throws it on, so the export stops.
         /// </summary>
         private decimal GetTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
-            // Fill_TaxableTurnover takes the five sale series characters.
-            new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_TaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+            try
+            {
+                DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
+                // Fill_TaxableTurnover takes the five sale series characters.
+                new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_TaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
 
-            decimal total = 0M;
-            if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
-                total = Convert.ToDecimal(table.Rows[0]["total_value"]);
+                decimal total = 0M;
+                if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
+                    total = Convert.ToDecimal(table.Rows[0]["total_value"]);
 
-            return total;
+                return total;
+            }
+            catch (Exception ex) { MessageBox.Show(ex.ToString()); throw; }
         }
 
         /// <summary>
@@ -435,14 +439,18 @@ namespace PriroTro
         /// </summary>
         private decimal GetNonTaxableTurnover(DateTime fromDate, DateTime toDate)
         {
-            DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
-            new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_NonTaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+            try
+            {
+                DataSetRetail.GSTR4_SaleDataTable table = new DataSetRetail.GSTR4_SaleDataTable();
+                new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter().Fill_NonTaxableTurnover(table, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
 
-            decimal total = 0M;
-            if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
-                total = Convert.ToDecimal(table.Rows[0]["total_value"]);
+                decimal total = 0M;
+                if (table != null && table.Rows.Count > 0 && table.Rows[0]["total_value"] != DBNull.Value)
+                    total = Convert.ToDecimal(table.Rows[0]["total_value"]);
 
-            return total;
+                return total;
+            }
+            catch (Exception ex) { MessageBox.Show(ex.ToString()); throw; }
         }
 
         private void GSTR4ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
