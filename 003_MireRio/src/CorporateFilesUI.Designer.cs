@@ -1,6 +1,6 @@
 namespace MireRio
 {
-    partial class Form1
+    partial class CorporateFilesUI
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -38,14 +38,14 @@ namespace MireRio
             this.lstFiles.Size = new System.Drawing.Size(484, 131);
             this.lstFiles.TabIndex = 1;
             // 
-            // Form1
+            // CorporateFilesUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(484, 161);
             this.Controls.Add(this.lstFiles);
             this.Controls.Add(this.lblFirm);
-            this.Name = "Form1";
+            this.Name = "CorporateFilesUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Corporate Files";
             this.ResumeLayout(false);

@@ -7,9 +7,9 @@ namespace MireRio
     /// Main window for the firm: shows the firm and the corporate files found in the working
     /// directory, where Program writes them before this window opens.
     /// </summary>
-    public partial class Form1 : Form
+    public partial class CorporateFilesUI : Form
     {
-        public Form1(string firmCode, string imsCode, bool showSAS)
+        public CorporateFilesUI(string firmCode, string imsCode, bool showSAS)
         {
             InitializeComponent();
             lblFirm.Text = firmCode + "  " + Firm.FirmName + "  GSTIN " + Firm.FirmGSTIN + "  IMS " + imsCode;

@@ -104,7 +104,7 @@ namespace MireRio
                 CreateSaleFile();
                 if (showSAS) CreateSASFile();
             }
-            Application.Run(new Form1(FirmCode, IMSCode, showSAS));
+            Application.Run(new CorporateFilesUI(FirmCode, IMSCode, showSAS));
         }
 
         #region "Create Corporate Files"
