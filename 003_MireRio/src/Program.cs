@@ -290,8 +290,6 @@ namespace MireRio
 
                 string drugType = "";
                 string datatype = "";
-                string pack = "";
-                string uom = "";
                 string uom_file = "";
                 string packSize = "";
                 foreach (DataRow dr in dtProductMaster.Rows)
@@ -306,7 +304,7 @@ namespace MireRio
                     else datatype = "4";
 
                     // An empty unit is exported as PCS.
-                    if (string.IsNullOrWhiteSpace(Convert.ToString(packSize)))
+                    if (string.IsNullOrWhiteSpace(packSize))
                     {
                         packSize = "PCS";
                         uom_file = "PCS";
@@ -376,13 +374,13 @@ namespace MireRio
                 string invoiceDate = "";
                 string expiryDate = "";
                 string tranType = "";
-                string tranType2 = "";
+                string tranTypeCode = "";
                 foreach (DataRow dr in dtPurchase.Rows)
                 {
                     tranType = dr["TRAN_TYPE"].ToString().Trim();
                     // Goods type R is exported as transaction type 2 and every other type as 1.
-                    if (tranType == "R") tranType2 = "2";
-                    else tranType2 = "1";
+                    if (tranType == "R") tranTypeCode = "2";
+                    else tranTypeCode = "1";
 
                     invoiceDate = "";
                     // A blank or unparseable date becomes an empty field and the row is still
@@ -395,7 +393,7 @@ namespace MireRio
                     try { expiryDate = Convert.ToDateTime(dr["EXP_DATE"].ToString().Trim()).ToString("MM-yyyy"); }
                     catch { expiryDate = ""; }                        
 
-                    sb.Append("1.1;V2225;1.0;1" + "|" + "88888" + "|" + dr["SUP_CODE"].ToString().Trim() + "|" + dr["PROD_CODE"].ToString().Trim() + "|" + invoiceDate + "|" + dr["INV_NUM"].ToString().Trim() + "|" + dr["BATCH_NUM"].ToString().Trim() + "|" + expiryDate + "|" + dr["QTY"].ToString().Trim() + "|" + dr["FREE_UNITS"].ToString().Trim() + "|" + dr["DISCOUNTS"].ToString().Trim() + "|" + dr["PUR_PRICE"].ToString().Trim() + "|" + dr["MRP"].ToString().Trim() + "|" + dr["GST"].ToString().Trim() + "|" + dr["AMT_PRE_TAX"].ToString().Trim() + "|" + tranType2 + "|" + dr["REMARK"].ToString().Trim() + Environment.NewLine +
+                    sb.Append("1.1;V2225;1.0;1" + "|" + "88888" + "|" + dr["SUP_CODE"].ToString().Trim() + "|" + dr["PROD_CODE"].ToString().Trim() + "|" + invoiceDate + "|" + dr["INV_NUM"].ToString().Trim() + "|" + dr["BATCH_NUM"].ToString().Trim() + "|" + expiryDate + "|" + dr["QTY"].ToString().Trim() + "|" + dr["FREE_UNITS"].ToString().Trim() + "|" + dr["DISCOUNTS"].ToString().Trim() + "|" + dr["PUR_PRICE"].ToString().Trim() + "|" + dr["MRP"].ToString().Trim() + "|" + dr["GST"].ToString().Trim() + "|" + dr["AMT_PRE_TAX"].ToString().Trim() + "|" + tranTypeCode + "|" + dr["REMARK"].ToString().Trim() + Environment.NewLine +
                     "");
                 }
 
@@ -457,14 +455,14 @@ namespace MireRio
                 string invoiceDate = "";
                 string expiryDate = "";
                 string tranType = "";
-                string tranType2 = "";
+                string tranTypeCode = "";
                 foreach (DataRow dr in dtSale.Rows)
                 {
                     tranType = dr["TRAN_TYPE"].ToString().Trim();
                     // Goods type R is exported as transaction type 2 and every other type as 1,
                     // the same rule the purchase file uses.
-                    if (tranType == "R") tranType2 = "2";
-                    else tranType2 = "1";
+                    if (tranType == "R") tranTypeCode = "2";
+                    else tranTypeCode = "1";
 
                     invoiceDate = "";
                     // A blank or unparseable date becomes an empty field rather than dropping the
@@ -476,7 +474,7 @@ namespace MireRio
                     try { expiryDate = Convert.ToDateTime(dr["EXP_DATE"].ToString().Trim()).ToString("MM-yyyy"); }
                     catch { expiryDate = ""; }
 
-                    sb.Append("1.1;V2225;1.0;1" + "|" + "88888" + "|" + dr["BILLTO_CODE"].ToString().Trim() + "|" + dr["DCODE"].ToString().Trim() + "|" + dr["PROD_CODE"].ToString().Trim() + "|" + invoiceDate + "|" + dr["INV_NUM"].ToString().Trim() + "|" + dr["BATCH_NUM"].ToString().Trim() + "|" + expiryDate + "|" + dr["QTY"].ToString().Trim() + "|" + dr["FREE_UNITS"].ToString().Trim() + "|" + dr["DISCOUNTS"].ToString().Trim() + "|" + dr["SALE_PRICE"].ToString().Trim() + "|" + dr["MRP"].ToString().Trim() + "|" + dr["AMT_PRE_TAX"].ToString().Trim() + "|" + tranType2 + "|" + dr["REMARK"].ToString().Trim() + Environment.NewLine +
+                    sb.Append("1.1;V2225;1.0;1" + "|" + "88888" + "|" + dr["BILLTO_CODE"].ToString().Trim() + "|" + dr["DCODE"].ToString().Trim() + "|" + dr["PROD_CODE"].ToString().Trim() + "|" + invoiceDate + "|" + dr["INV_NUM"].ToString().Trim() + "|" + dr["BATCH_NUM"].ToString().Trim() + "|" + expiryDate + "|" + dr["QTY"].ToString().Trim() + "|" + dr["FREE_UNITS"].ToString().Trim() + "|" + dr["DISCOUNTS"].ToString().Trim() + "|" + dr["SALE_PRICE"].ToString().Trim() + "|" + dr["MRP"].ToString().Trim() + "|" + dr["AMT_PRE_TAX"].ToString().Trim() + "|" + tranTypeCode + "|" + dr["REMARK"].ToString().Trim() + Environment.NewLine +
                     "");
                 }
 
