@@ -32,12 +32,12 @@ namespace TelvoNia {
                     else Application.Run(new SelectSoftwareTypeUI());
                 }
             }
-            catch (Exception ex1){
+            catch (Exception ex){
                 // The provider name is matched in the exception text, so a missing Visual FoxPro
                 // OLE DB driver is told apart from other errors and its installer is started from
                 // the working directory.
-                if (ex1.Message.Contains("VFPOLEDB.1")) Process.Start("VFPOLEDBSetup.msi");
-                else MessageBox.Show(ex1.Message.ToString());
+                if (ex.Message.Contains("VFPOLEDB.1")) Process.Start("VFPOLEDBSetup.msi");
+                else MessageBox.Show(ex.Message);
                 Application.Exit();
             }
         }
