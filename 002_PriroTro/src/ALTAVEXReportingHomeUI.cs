@@ -249,10 +249,10 @@ namespace PriroTro
                         switch (_reportName)
                         {
                             case "Custom_Report_Configure":
-                                CustomReportConfigureUI ui1 = new CustomReportConfigureUI(_customReportsDataTable);
-                                ui1.CustomReportConfigured += CustomReportConfigureUI_CustomReportConfigured;
-                                ui1.ShowDialog();
-                                ui1.Dispose();
+                                CustomReportConfigureUI configureUI = new CustomReportConfigureUI(_customReportsDataTable);
+                                configureUI.CustomReportConfigured += CustomReportConfigureUI_CustomReportConfigured;
+                                configureUI.ShowDialog();
+                                configureUI.Dispose();
                                 return;
                             // Parameters 0 to 2 are always REG_UNREG, STATE_CENTRAL and
                             // CASH_CREDIT. Only 3 to 5 differ between reports.
@@ -339,9 +339,9 @@ namespace PriroTro
                                 toProcess.Parameter0 = ReportParameterType.REG_UNREG;
                                 toProcess.Parameter1 = ReportParameterType.STATE_CENTRAL;
                                 toProcess.Parameter2 = ReportParameterType.CASH_CREDIT;
-                                UserInputBasicUI ui2 = new UserInputBasicUI(_reportName, toProcess);
-                                ui2.ShowDialog();
-                                ui2.Dispose();
+                                UserInputBasicUI basicInputUI = new UserInputBasicUI(_reportName, toProcess);
+                                basicInputUI.ShowDialog();
+                                basicInputUI.Dispose();
                                 return;
                         } // case
                         // A null toProcess means the Tag has no case above, for example GSTR1_B2B
@@ -439,10 +439,10 @@ namespace PriroTro
                 // The whole table is replaced rather than changed in place. The key handler and
                 // the configure dialog read whichever instance is current.
                 _customReportsDataTable = ctTable;
-                List<string> _customReportNames = new List<string>();
+                List<string> customReportNames = new List<string>();
                 foreach(DataRow row in ctTable.Rows)
-                    _customReportNames.Add(Convert.ToString(row["rep_name"]));
-                _customReportNames.Sort();
+                    customReportNames.Add(Convert.ToString(row["rep_name"]));
+                customReportNames.Sort();
 
                 // Root index 0 must stay the "Custom Report" node for the refresh to land in the
                 // right place.
@@ -467,7 +467,7 @@ namespace PriroTro
                             else
                                 i++;
                         }
-                        foreach (string item in _customReportNames)
+                        foreach (string item in customReportNames)
                         {
                             // Nodes are added with text only and no Tag. The key handler therefore
                             // identifies them through the parent's "Custom Report" text and looks
@@ -549,17 +549,16 @@ namespace PriroTro
                 inputString = inputString.ToLower();
                 inputString = inputString.Replace("hsn", "HSN");
                 inputString = inputString.Replace("gst", "GST");
-                char[] a = inputString.ToCharArray();
-                a[0] = char.ToUpper(a[0]);
+                char[] chars = inputString.ToCharArray();
+                chars[0] = char.ToUpper(chars[0]);
                 // The loop bound is the trimmed length. The caller passes trimmed text, so this
                 // matches the array length.
                 int length = inputString.Trim().Count();
                 for (int i = 1; i < length; i++)
                 {
-                    if (a[i - 1] == ' ') a[i] = char.ToUpper(a[i]);
+                    if (chars[i - 1] == ' ') chars[i] = char.ToUpper(chars[i]);
                 }
-                string inputValue = new string(a);
-                return inputValue;
+                return new string(chars);
             }
             catch
             {

@@ -51,8 +51,7 @@ namespace PriroTro
         {
             try
             {
-                DataTable rows = GetReportData();
-                new ReportViewerUI(_reportName, rows).ShowDialog();
+                new ReportViewerUI(_reportName, GetReportData()).ShowDialog();
             }
             catch (Exception ex)
             {
@@ -127,9 +126,9 @@ namespace PriroTro
             return GetSaleLines(Period, SaleSeries);
         }
 
-        internal static DataTable GetSaleLines(Period period, string[] s)
+        internal static DataTable GetSaleLines(Period period, string[] series)
         {
-            return SaleLines(new ItemWiseSalesTableAdapter().GetDataByPeriod(period.FromDate, period.ToDate, s[0], s[1], s[2], s[3], s[4]));
+            return SaleLines(new ItemWiseSalesTableAdapter().GetDataByPeriod(period.FromDate, period.ToDate, series[0], series[1], series[2], series[3], series[4]));
         }
 
         /// <summary>
@@ -137,11 +136,11 @@ namespace PriroTro
         /// </summary>
         internal DataTable GetCompanySaleLines()
         {
-            string[] s = SaleSeries;
+            string[] series = SaleSeries;
             string company = FilterValue(ReportParameterType.COMPANY);
             ItemWiseSalesTableAdapter adapter = new ItemWiseSalesTableAdapter();
-            return SaleLines(company == "" ? adapter.GetDataWithCompanyName(Period.FromDate, Period.ToDate, s[0], s[1], s[2], s[3], s[4])
-                : adapter.GetDataByCompany(Period.FromDate, Period.ToDate, company, s[0], s[1], s[2], s[3], s[4]));
+            return SaleLines(company == "" ? adapter.GetDataWithCompanyName(Period.FromDate, Period.ToDate, series[0], series[1], series[2], series[3], series[4])
+                : adapter.GetDataByCompany(Period.FromDate, Period.ToDate, company, series[0], series[1], series[2], series[3], series[4]));
         }
 
         /// <summary>
