@@ -140,28 +140,28 @@ namespace PriroTro
                 excel_app.Calculation = _Excel.XlCalculation.xlCalculationManual;
                 bool errorInHSN = false;
 
-                DataTable dataTable = null;
+                DataTable dataTableB2B = null;
                 if (_version != "IFF")
-                    dataTable = GetB2BDataTable(fromDate, toDate);
+                    dataTableB2B = GetB2BDataTable(fromDate, toDate);
                 else
                 {
                     // For IFF, a quarter-end month (3, 6, 9, 12) narrows B2B to the toDate month,
                     // from day 1 to toDate. Other months use the whole period. For example, a
                     // period ending in month 6 takes B2B only from day 1 of month 6.
                     if (toDate.Month % 3 == 0)
-                        dataTable = GetB2BDataTable(new DateTime(toDate.Year, toDate.Month, 1), toDate);
+                        dataTableB2B = GetB2BDataTable(new DateTime(toDate.Year, toDate.Month, 1), toDate);
                     else
-                        dataTable = GetB2BDataTable(fromDate, toDate);
+                        dataTableB2B = GetB2BDataTable(fromDate, toDate);
                 }
                 excel_sheet = wb.Sheets["b2b"];
                 // Cells is relative to the range's top-left cell, so data row 0, column 0 lands in
                 // A5. The DataTable's column order therefore becomes the sheet's column order.
-                excel_cells = excel_sheet.Range["A5", "A" + (dataTable.Rows.Count + 5)];
-                for (int row = 0; row < dataTable.Rows.Count; row++)
+                excel_cells = excel_sheet.Range["A5", "A" + (dataTableB2B.Rows.Count + 5)];
+                for (int row = 0; row < dataTableB2B.Rows.Count; row++)
                 {
-                    for (int column = 0; column < dataTable.Columns.Count; column++)
+                    for (int column = 0; column < dataTableB2B.Columns.Count; column++)
                     {
-                        excel_cells.Cells[row + 1, column + 1] = dataTable.Rows[row][column];
+                        excel_cells.Cells[row + 1, column + 1] = dataTableB2B.Rows[row][column];
                     }
                 }
                 //For B2B
@@ -171,7 +171,7 @@ namespace PriroTro
                     // the count of distinct invoices by GSTIN, number and date. A failure here is
                     // swallowed so the rest of the workbook is still produced.
                     excel_cells = excel_sheet.Range["A3", "A3"];
-                    DataTable distinctTable = (new DataView(dataTable)).ToTable(true, new string[] { "customer_gstin", "invoice_no", "invoice_date" });
+                    DataTable distinctTable = (new DataView(dataTableB2B)).ToTable(true, new string[] { "customer_gstin", "invoice_no", "invoice_date" });
                     if (distinctTable != null && distinctTable.Rows != null)
                     {
                         int invoices = distinctTable.Rows.Count;
@@ -179,8 +179,8 @@ namespace PriroTro
                         DataTable distinctTableCustomerGSTIN = (new DataView(distinctTable)).ToTable(true, new string[] { "customer_gstin" });
                         if (distinctTableCustomerGSTIN != null && distinctTableCustomerGSTIN.Rows != null)
                         {
-                            int customerGSTIN = distinctTableCustomerGSTIN.Rows.Count;
-                            excel_cells.Cells[1, 1] = customerGSTIN;
+                            int customerCount = distinctTableCustomerGSTIN.Rows.Count;
+                            excel_cells.Cells[1, 1] = customerCount;
                         }
                     }
                 }
@@ -235,25 +235,25 @@ namespace PriroTro
                     // tax_code 'C' separates the inter-state totals, the same split the JSON
                     // labels INTRB2B and INTRAB2B. An empty customer_gstin marks an unregistered
                     // buyer.
-                    var sum1 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code<>'C'");
-                    var sum2 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code<>'C'");
-                    var sum3 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code='C'");
-                    var sum4 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code='C'");
+                    var intraB2BTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code<>'C'");
+                    var intraB2CTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code<>'C'");
+                    var interB2BTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code='C'");
+                    var interB2CTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code='C'");
 
                     // Compute returns DBNull when no row matches, and Convert.ToString turns that
                     // into empty text, so an empty group leaves its cell untouched. B5 to B8 take
                     // registered 'C', registered other, unregistered 'C', then unregistered other.
-                    if (sum3 != null && !string.IsNullOrWhiteSpace(Convert.ToString(sum3)))
-                        excel_cells.Cells[1, 1] = sum3;
+                    if (interB2BTotal != null && !string.IsNullOrWhiteSpace(Convert.ToString(interB2BTotal)))
+                        excel_cells.Cells[1, 1] = interB2BTotal;
 
-                    if (sum1 != null && !string.IsNullOrWhiteSpace(Convert.ToString(sum1)))
-                        excel_cells.Cells[2, 1] = sum1;
+                    if (intraB2BTotal != null && !string.IsNullOrWhiteSpace(Convert.ToString(intraB2BTotal)))
+                        excel_cells.Cells[2, 1] = intraB2BTotal;
 
-                    if (sum4 != null && !string.IsNullOrWhiteSpace(Convert.ToString(sum4)))
-                        excel_cells.Cells[3, 1] = sum4;
+                    if (interB2CTotal != null && !string.IsNullOrWhiteSpace(Convert.ToString(interB2CTotal)))
+                        excel_cells.Cells[3, 1] = interB2CTotal;
 
-                    if (sum2 != null && !string.IsNullOrWhiteSpace(Convert.ToString(sum2)))
-                        excel_cells.Cells[4, 1] = sum2;
+                    if (intraB2CTotal != null && !string.IsNullOrWhiteSpace(Convert.ToString(intraB2CTotal)))
+                        excel_cells.Cells[4, 1] = intraB2CTotal;
 
                     //For HSN
                     GetHSNMasterDataTable();
@@ -397,12 +397,12 @@ namespace PriroTro
                             // leading character followed by at least six digits. For example,
                             // first A000101 and last A000150 with 45 rows give a total of 50 and 5
                             // cancelled.
-                            int sno1 = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Substring(1, 6));
-                            int sno2 = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[invoices - 1]["invoice_no"]).Substring(1, 6));
-                            // invoices + (span - invoices) is simply the span sno2 - sno1 + 1; the
+                            int firstSerial = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Substring(1, 6));
+                            int lastSerial = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[invoices - 1]["invoice_no"]).Substring(1, 6));
+                            // invoices + (span - invoices) is simply the span lastSerial - firstSerial + 1; the
                             // span minus the row count is reported as cancelled.
-                            excel_cells.Cells[1 + cellRow, 4] = invoices + ((sno2 - sno1 + 1) - invoices);
-                            excel_cells.Cells[1 + cellRow, 5] = (sno2 - sno1 + 1) - invoices;
+                            excel_cells.Cells[1 + cellRow, 4] = invoices + ((lastSerial - firstSerial + 1) - invoices);
+                            excel_cells.Cells[1 + cellRow, 5] = (lastSerial - firstSerial + 1) - invoices;
                             cellRow++;
                         }
                     }
@@ -410,16 +410,16 @@ namespace PriroTro
                     DataTable dataTableCrDocs = GetCrNoteDocumentSummary(fromDate, toDate);
                     if (dataTableCrDocs != null && dataTableCrDocs.Rows.Count > 0)
                     {
-                        int invoices = dataTableCrDocs.Rows.Count;
+                        int noteCount = dataTableCrDocs.Rows.Count;
                         excel_cells.Cells[1 + cellRow, 1] = "Credit Note";
                         excel_cells.Cells[1 + cellRow, 2] = dataTableCrDocs.Rows[0]["note_no"];
-                        excel_cells.Cells[1 + cellRow, 3] = dataTableCrDocs.Rows[invoices - 1]["note_no"];
+                        excel_cells.Cells[1 + cellRow, 3] = dataTableCrDocs.Rows[noteCount - 1]["note_no"];
                         // Credit note serials are the four characters after the first, so C0012
                         // gives 12.
-                        int sno1 = Convert.ToInt32(Convert.ToString(dataTableCrDocs.Rows[0]["note_no"]).Substring(1, 4));
-                        int sno2 = Convert.ToInt32(Convert.ToString(dataTableCrDocs.Rows[invoices - 1]["note_no"]).Substring(1, 4));
-                        excel_cells.Cells[1 + cellRow, 4] = invoices + ((sno2 - sno1 + 1) - invoices);
-                        excel_cells.Cells[1 + cellRow, 5] = (sno2 - sno1 + 1) - invoices;
+                        int firstSerial = Convert.ToInt32(Convert.ToString(dataTableCrDocs.Rows[0]["note_no"]).Substring(1, 4));
+                        int lastSerial = Convert.ToInt32(Convert.ToString(dataTableCrDocs.Rows[noteCount - 1]["note_no"]).Substring(1, 4));
+                        excel_cells.Cells[1 + cellRow, 4] = noteCount + ((lastSerial - firstSerial + 1) - noteCount);
+                        excel_cells.Cells[1 + cellRow, 5] = (lastSerial - firstSerial + 1) - noteCount;
                     }
                 }
 
@@ -501,14 +501,14 @@ namespace PriroTro
                 excel_app = null;
                 excelLoaded = true;
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
                 // A COMException whose text contains 0x80040154 is reported as Excel being absent.
                 // Any other failure shows the full exception text.
-                if (Convert.ToString(ex1).Contains("0x80040154") && Convert.ToString(ex1).Contains(".COMException"))
+                if (Convert.ToString(ex).Contains("0x80040154") && Convert.ToString(ex).Contains(".COMException"))
                     MessageBox.Show("Microsoft Excel not installed on this computer.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
-                    MessageBox.Show(ex1.ToString());
+                    MessageBox.Show(ex.ToString());
                 if (wb != null) wb.Close(false);
                 if (excel_app != null) excel_app.Quit();
                 excel_sheet = null;
@@ -531,7 +531,7 @@ namespace PriroTro
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
             gSTR1ExcelTableAdapter.Fill_GSTR1_B2B(resultDataTable, fromDate,toDate, series[0], series[1], series[2], series[3], series[4]);
-            DataTable finalresultDataTable = ((DataTable)resultDataTable).DefaultView.ToTable(false, new string[] { "customer_gstin", "customer_name", "invoice_no", "invoice_date", "invoice_value", "pos", "reverse_charge", "app_tax_rate", "invoice_type", "ecom_gstin", "gst_rate", "taxable_amt", "cess" });
+            DataTable finalresultDataTable = resultDataTable.DefaultView.ToTable(false, new string[] { "customer_gstin", "customer_name", "invoice_no", "invoice_date", "invoice_value", "pos", "reverse_charge", "app_tax_rate", "invoice_type", "ecom_gstin", "gst_rate", "taxable_amt", "cess" });
             foreach (DataRow dr in finalresultDataTable.Rows)
             {
                 // invoice_date arrives as yyyyMMdd text and is rewritten as dd-MMM-yyyy, with the
@@ -551,7 +551,7 @@ namespace PriroTro
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
             gSTR1ExcelTableAdapter.Fill_GSTR1_B2CS(resultDataTable, fromDate,toDate, series[0], series[1], series[2], series[3], series[4]);
             // This column order is the b2cs sheet's column order.
-            return((DataTable)resultDataTable).DefaultView.ToTable(false, new string[] { "type", "pos", "app_tax_rate", "gst_rate", "taxable_amt", "cess","ecom_gstin" });
+            return resultDataTable.DefaultView.ToTable(false, new string[] { "type", "pos", "app_tax_rate", "gst_rate", "taxable_amt", "cess","ecom_gstin" });
         }
 
         private DataTable Get_CDNR_9B_DataTable(DateTime fromDate,DateTime toDate)
@@ -560,7 +560,7 @@ namespace PriroTro
             CrDrNoteTableAdapter crDrNoteTableAdapter = new CrDrNoteTableAdapter();
             crDrNoteTableAdapter.Fill_CreditNote(resultDataTable, fromDate, toDate);
             // This column order is the cdnr sheet's. Credit notes are not filtered by sale series.
-            DataTable finalresultDataTable = ((DataTable)resultDataTable).DefaultView.ToTable(false, new string[] { "gstin", "name", "note_no", "note_date", "note_type", "pos", "reverse_charge", "supply_type", "note_value", "app_tax_rate", "gst_rate", "taxable_amt", "cess" });
+            DataTable finalresultDataTable = resultDataTable.DefaultView.ToTable(false, new string[] { "gstin", "name", "note_no", "note_date", "note_type", "pos", "reverse_charge", "supply_type", "note_value", "app_tax_rate", "gst_rate", "taxable_amt", "cess" });
             foreach (DataRow dr in finalresultDataTable.Rows)
             {
                 dr["note_date"] = DateTime.ParseExact(Convert.ToString(dr["note_date"]), "yyyyMMdd", null).ToString("dd-MMM-yyyy");
@@ -575,7 +575,7 @@ namespace PriroTro
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
             gSTR1ExcelTableAdapter.Fill_GSTR1_Nil(resultDataTable, fromDate, toDate, series[0], series[1], series[2], series[3], series[4]);
             // The nil split reads only customer_gstin, tax_code and taxable_amt.
-            return ((DataTable)resultDataTable).DefaultView.ToTable(false, new string[] { "customer_gstin", "customer_state_code", "gst_rate", "taxable_amt", "tax_code", "ecom_gstin" });
+            return resultDataTable.DefaultView.ToTable(false, new string[] { "customer_gstin", "customer_state_code", "gst_rate", "taxable_amt", "tax_code", "ecom_gstin" });
         }
 
         /// <summary>
@@ -585,11 +585,11 @@ namespace PriroTro
         internal DataTable GetHSNDataTable(DateTime fromDate, DateTime toDate)
         {
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
-            DataSetRetail.GSTR1ExcelDataTable resultDataTable2 = new DataSetRetail.GSTR1ExcelDataTable();
+            DataSetRetail.GSTR1ExcelDataTable creditNoteDataTable = new DataSetRetail.GSTR1ExcelDataTable();
 
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
             gSTR1ExcelTableAdapter.Fill_GSTR1_HSN_GSTWise(resultDataTable, fromDate, toDate, series[0], series[1], series[2], series[3], series[4]);
-            gSTR1ExcelTableAdapter.Fill_GSTR1_HSN_CN_Cust_GSTWise(resultDataTable2, fromDate, toDate);
+            gSTR1ExcelTableAdapter.Fill_GSTR1_HSN_CN_Cust_GSTWise(creditNoteDataTable, fromDate, toDate);
 
             if (resultDataTable != null)
             {
@@ -608,9 +608,9 @@ namespace PriroTro
                 }
                 resultDataTable.AcceptChanges();
             }
-            if (resultDataTable2 != null)
+            if (creditNoteDataTable != null)
             {
-                foreach (DataRow row in resultDataTable2.Rows)
+                foreach (DataRow row in creditNoteDataTable.Rows)
                 {
                     if (!string.IsNullOrWhiteSpace(Convert.ToString(row["hsn"])))
                     {
@@ -621,7 +621,7 @@ namespace PriroTro
                         }
                     }
                 }
-                resultDataTable2.AcceptChanges();
+                creditNoteDataTable.AcceptChanges();
             }
 
             DataTable finalData = resultDataTable.Clone();
@@ -646,8 +646,8 @@ namespace PriroTro
 
                     // IGST is twice the summed SGST of the out-of-state rows, so SGST of 9 and 6
                     // gives IGST 30. SGST and CGST are the summed SGST of in-state rows.
-                    var igst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0;
+                    var outOfStateSgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    drAdd["igst"] = outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0;
                     // With no in-state rows, Compute gives DBNull, stored as 0.
                     var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
                     drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
@@ -662,20 +662,20 @@ namespace PriroTro
                 finalData = (resultDataTable).DefaultView.ToTable(false, new string[] { "hsn", "description", "uqc", "total_qty", "total_value", "gst_rate", "taxable_amt", "igst", "sgst", "cgst", "cess" });
             }
 
-            if (resultDataTable2 != null && resultDataTable2.Rows.Count > 0)
+            if (creditNoteDataTable != null && creditNoteDataTable.Rows.Count > 0)
             {
                 // Credit-note amounts come negated from the query, so summing after the merge nets
                 // them against sales. For example, taxable 1000 in sales and -200 in notes for one
                 // HSN and rate gives 800.
-                finalData.Merge((resultDataTable2).DefaultView.ToTable(false, new string[] { "hsn", "description", "uqc", "total_qty", "total_value", "gst_rate", "taxable_amt", "igst", "sgst", "cgst", "cess" }));
-                DataTable finalData2 = resultDataTable.Clone();
+                finalData.Merge((creditNoteDataTable).DefaultView.ToTable(false, new string[] { "hsn", "description", "uqc", "total_qty", "total_value", "gst_rate", "taxable_amt", "igst", "sgst", "cgst", "cess" }));
+                DataTable nettedData = resultDataTable.Clone();
                 if (finalData != null && finalData.Rows.Count > 0)
                 {
-                    finalData2 = finalData.Clone();
+                    nettedData = finalData.Clone();
                     DataTable dataTableDistinctHSN2 = (new DataView(finalData)).ToTable(true, new string[] { "hsn", "description", "uqc", "gst_rate" });
                     foreach (DataRow row in dataTableDistinctHSN2.Rows)
                     {
-                        DataRow drAdd = finalData2.NewRow();
+                        DataRow drAdd = nettedData.NewRow();
                         drAdd["hsn"] = row["hsn"];
                         drAdd["description"] = row["description"];
                         drAdd["uqc"] = row["uqc"];
@@ -689,10 +689,10 @@ namespace PriroTro
                         drAdd["sgst"] = dataTableAll.Compute("SUM(sgst)", "");
                         drAdd["cgst"] = dataTableAll.Compute("SUM(cgst)", "");
                         drAdd["cess"] = dataTableAll.Compute("SUM(cess)", "");
-                        finalData2.Rows.Add(drAdd);
+                        nettedData.Rows.Add(drAdd);
                     }
                 }
-                return finalData2;
+                return nettedData;
             }
             else
             {
@@ -707,7 +707,7 @@ namespace PriroTro
         private DataTable GetHSNB2BDataTable(DateTime fromDate, DateTime toDate)
         {
             DataTable resultDataTable = GetDataTable("HSN_B2B");
-            DataTable resultDataTable2 = GetDataTable("HSN_CN_CUST");
+            DataTable creditNoteDataTable = GetDataTable("HSN_CN_CUST");
 
             if (resultDataTable != null)
             {
@@ -724,9 +724,9 @@ namespace PriroTro
                 }
                 resultDataTable.AcceptChanges();
             }
-            if (resultDataTable2 != null)
+            if (creditNoteDataTable != null)
             {
-                foreach (DataRow row in resultDataTable2.Rows)
+                foreach (DataRow row in creditNoteDataTable.Rows)
                 {
                     if (!string.IsNullOrWhiteSpace(Convert.ToString(row["hsn"])))
                     {
@@ -737,7 +737,7 @@ namespace PriroTro
                         }
                     }
                 }
-                resultDataTable2.AcceptChanges();
+                creditNoteDataTable.AcceptChanges();
             }
             DataTable finalData = resultDataTable.Clone();
             DataRow[] filteredRows = null;
@@ -761,9 +761,9 @@ namespace PriroTro
                     drAdd["taxable_amt"] = dataTableAll.Compute("SUM(taxable_amt)", "");
 
                     // The query puts the whole tax of tax code 'C' bills in igst and leaves their sgst 0.
-                    var igst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    var outOfStateSgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
                     var centralTax = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = (igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
+                    drAdd["igst"] = (outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
                     var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
                     drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
@@ -777,17 +777,17 @@ namespace PriroTro
                 finalData = (resultDataTable).DefaultView.ToTable(false, new string[] { "hsn", "description", "uqc", "total_qty", "total_value", "gst_rate", "taxable_amt", "igst", "sgst", "cgst", "cess" });
             }
 
-            if (resultDataTable2 != null && resultDataTable2.Rows.Count > 0)
+            if (creditNoteDataTable != null && creditNoteDataTable.Rows.Count > 0)
             {
-                finalData.Merge((resultDataTable2).DefaultView.ToTable(false, new string[] { "hsn", "description", "uqc", "total_qty", "total_value", "gst_rate", "taxable_amt", "igst", "sgst", "cgst", "cess" }));
-                DataTable finalData2 = resultDataTable.Clone();
+                finalData.Merge((creditNoteDataTable).DefaultView.ToTable(false, new string[] { "hsn", "description", "uqc", "total_qty", "total_value", "gst_rate", "taxable_amt", "igst", "sgst", "cgst", "cess" }));
+                DataTable nettedData = resultDataTable.Clone();
                 if (finalData != null && finalData.Rows.Count > 0)
                 {
-                    finalData2 = finalData.Clone();
+                    nettedData = finalData.Clone();
                     DataTable dataTableDistinctHSN2 = (new DataView(finalData)).ToTable(true, new string[] { "hsn", "description", "uqc", "gst_rate" });
                     foreach (DataRow row in dataTableDistinctHSN2.Rows)
                     {
-                        DataRow drAdd = finalData2.NewRow();
+                        DataRow drAdd = nettedData.NewRow();
                         drAdd["hsn"] = row["hsn"];
                         drAdd["description"] = row["description"];
                         drAdd["uqc"] = row["uqc"];
@@ -800,10 +800,10 @@ namespace PriroTro
                         drAdd["sgst"] = dataTableAll.Compute("SUM(sgst)", "");
                         drAdd["cgst"] = dataTableAll.Compute("SUM(cgst)", "");
                         drAdd["cess"] = dataTableAll.Compute("SUM(cess)", "");
-                        finalData2.Rows.Add(drAdd);
+                        nettedData.Rows.Add(drAdd);
                     }
                 }
-                return finalData2;
+                return nettedData;
             }
             else
             {
@@ -856,9 +856,9 @@ namespace PriroTro
                     drAdd["taxable_amt"] = dataTableAll.Compute("SUM(taxable_amt)", "");
 
                     // The query puts the whole tax of tax code 'C' bills in igst and leaves their sgst 0.
-                    var igst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    var outOfStateSgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
                     var centralTax = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = (igst != DBNull.Value ? Convert.ToDecimal(igst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
+                    drAdd["igst"] = (outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
                     var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
                     drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
@@ -883,7 +883,7 @@ namespace PriroTro
             DataSetRetail.GSTR1ExcelDataTable resultDataTable = new DataSetRetail.GSTR1ExcelDataTable();
             GSTR1ExcelTableAdapter gSTR1ExcelTableAdapter = new GSTR1ExcelTableAdapter();
             gSTR1ExcelTableAdapter.Fill_SaleInvoiceNoList(resultDataTable, fromDate, toDate, invoiceType);
-            return ((DataTable)resultDataTable).DefaultView.ToTable(false, new string[] {"invoice_no"});
+            return resultDataTable.DefaultView.ToTable(false, new string[] {"invoice_no"});
         }
 
         /// <summary>
@@ -894,7 +894,7 @@ namespace PriroTro
             DataSetRetail.CrDrNoteDataTable resultDataTable = new DataSetRetail.CrDrNoteDataTable();
             CrDrNoteTableAdapter crDrNoteTableAdapter = new CrDrNoteTableAdapter();
             crDrNoteTableAdapter.Fill_CreditNoteNoList(resultDataTable, fromDate, toDate);
-            return ((DataTable)resultDataTable).DefaultView.ToTable(false, new string[] { "note_no" });
+            return resultDataTable.DefaultView.ToTable(false, new string[] { "note_no" });
         }
 
         private void GSTR1ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
@@ -923,15 +923,15 @@ namespace PriroTro
                 DateTime fromDate = userInputParameters.Period.FromDate;
                 DateTime toDate = userInputParameters.Period.ToDate;
 
-                DataTable dataTable = null;
+                DataTable dataTableB2B = null;
                 if (_version != "IFF")
-                    dataTable = GetB2BDataTable(fromDate, toDate);
+                    dataTableB2B = GetB2BDataTable(fromDate, toDate);
                 else
                 {
                     if (toDate.Month % 3 == 0)
-                        dataTable = GetB2BDataTable(new DateTime(toDate.Year, toDate.Month, 1), toDate);
+                        dataTableB2B = GetB2BDataTable(new DateTime(toDate.Year, toDate.Month, 1), toDate);
                     else
-                        dataTable = GetB2BDataTable(fromDate, toDate);
+                        dataTableB2B = GetB2BDataTable(fromDate, toDate);
                 }
 
                 //B2B-START
@@ -945,22 +945,22 @@ namespace PriroTro
                 DataObjectsGSTR1.itm_det gstr1_itm_det = null;
                 // One b2b entry per distinct GSTIN and name. Invoices are grouped under it by
                 // number, date, value and pos.
-                DataTable dtTemp = (new DataView(dataTable)).ToTable(true, new string[] { "customer_gstin", "customer_name" });
-                foreach (DataRow row in dtTemp.Rows) //B2B
+                DataTable distinctCustomers = (new DataView(dataTableB2B)).ToTable(true, new string[] { "customer_gstin", "customer_name" });
+                foreach (DataRow row in distinctCustomers.Rows) //B2B
                 {
                     invlist = new List<DataObjectsGSTR1.inv>();
-                    DataTable dataTableInvoiceSummary = (new DataView(((dataTable.Select("customer_gstin='" + Convert.ToString(row["customer_gstin"]) + "'")).CopyToDataTable()))).ToTable(true, new string[] { "invoice_no", "invoice_date", "invoice_value", "pos" });
+                    DataTable dataTableInvoiceSummary = (new DataView(((dataTableB2B.Select("customer_gstin='" + Convert.ToString(row["customer_gstin"]) + "'")).CopyToDataTable()))).ToTable(true, new string[] { "invoice_no", "invoice_date", "invoice_value", "pos" });
                     foreach (DataRow dr in dataTableInvoiceSummary.Rows)
                     {
                         itmslist = new List<DataObjectsGSTR1.itms>();
-                        DataTable dataTableInvoiceItem = (dataTable.Select("customer_gstin='" + Convert.ToString(row["customer_gstin"]) + "' AND invoice_no='" + Convert.ToString(dr["invoice_no"]) + "'")).CopyToDataTable();
-                        foreach (DataRow row2 in dataTableInvoiceItem.Rows)
+                        DataTable dataTableInvoiceItem = (dataTableB2B.Select("customer_gstin='" + Convert.ToString(row["customer_gstin"]) + "' AND invoice_no='" + Convert.ToString(dr["invoice_no"]) + "'")).CopyToDataTable();
+                        foreach (DataRow itemRow in dataTableInvoiceItem.Rows)
                         {
                             gstr1_itm_det = new DataObjectsGSTR1.itm_det();
-                            gstr1_itm_det.txval = Math.Round(Convert.ToDecimal(row2["taxable_amt"]), 2);
+                            gstr1_itm_det.txval = Math.Round(Convert.ToDecimal(itemRow["taxable_amt"]), 2);
                             // Convert.ToInt32 rounds a fractional rate to even, so 0.25 gives 0
                             // and 2.5 gives 2.
-                            gstr1_itm_det.rt = Convert.ToInt32(row2["gst_rate"]);
+                            gstr1_itm_det.rt = Convert.ToInt32(itemRow["gst_rate"]);
                             // The first two characters of pos against the firm's state code choose
                             // IGST or equal CGST and SGST halves. For example, taxable 1000 at
                             // rate 18 gives IGST 180, or CGST 90 and SGST 90. Math.Round rounds
@@ -974,12 +974,12 @@ namespace PriroTro
                                 gstr1_itm_det.camt = Math.Round((((Convert.ToDecimal(gstr1_itm_det.rt) / 2)) * gstr1_itm_det.txval) / 100M, 2);
                                 gstr1_itm_det.samt = gstr1_itm_det.camt;
                             }
-                            gstr1_itm_det.csamt = Math.Round(Convert.ToDecimal(row2["cess"]), 2);
+                            gstr1_itm_det.csamt = Math.Round(Convert.ToDecimal(itemRow["cess"]), 2);
 
                             gstr1_itms = new DataObjectsGSTR1.itms();
                             // The item number is rate × 100 + 1, so 18 gives 1801 and 5 gives 501.
                             // Two lines at the same rate in one invoice share a number.
-                            gstr1_itms.num = Convert.ToInt32(row2["gst_rate"]) * 100 + 1;
+                            gstr1_itms.num = Convert.ToInt32(itemRow["gst_rate"]) * 100 + 1;
                             gstr1_itms.itm_det = gstr1_itm_det;
                             itmslist.Add(gstr1_itms);
                         }
@@ -1048,8 +1048,8 @@ namespace PriroTro
                     List<DataObjectsGSTR1.b2cl_itms> b2cl_itmsList = null;
                     DataObjectsGSTR1.b2cl_itms b2cl_itms = null;
                     DataObjectsGSTR1.b2cl_itm_det b2cl_itm_det = null;
-                    DataTable dtTemp2 = new DataTable();
-                    foreach (DataRow row in dtTemp2.Rows) //B2CL
+                    DataTable distinctB2CLPos = new DataTable();
+                    foreach (DataRow row in distinctB2CLPos.Rows) //B2CL
                     {
                         b2cl_invlist = new List<DataObjectsGSTR1.b2cl_inv>();
                         DataTable dataTableInvoiceSummary = (new DataView(((dataTableB2C.Select("pos='" + Convert.ToString(row["pos"]) + "'")).CopyToDataTable()))).ToTable(true, new string[] { "invoice_no", "invoice_date", "invoice_value", "pos" });
@@ -1057,16 +1057,16 @@ namespace PriroTro
                         {
                             b2cl_itmsList = new List<DataObjectsGSTR1.b2cl_itms>();
                             DataTable dataTableInvoiceItem = (dataTableB2C.Select("pos='" + Convert.ToString(row["pos"]) + "' AND invoice_no='" + Convert.ToString(dr["invoice_no"]) + "'")).CopyToDataTable();
-                            foreach (DataRow row2 in dataTableInvoiceItem.Rows)
+                            foreach (DataRow itemRow in dataTableInvoiceItem.Rows)
                             {
                                 b2cl_itm_det = new DataObjectsGSTR1.b2cl_itm_det();
-                                b2cl_itm_det.txval = Math.Round(Convert.ToDecimal(row2["taxable_amt"]), 2);
-                                b2cl_itm_det.rt = Convert.ToInt32(row2["gst_rate"]);
+                                b2cl_itm_det.txval = Math.Round(Convert.ToDecimal(itemRow["taxable_amt"]), 2);
+                                b2cl_itm_det.rt = Convert.ToInt32(itemRow["gst_rate"]);
                                 b2cl_itm_det.iamt = Math.Round((Convert.ToDecimal(b2cl_itm_det.rt) * b2cl_itm_det.txval) / 100M, 2);
-                                b2cl_itm_det.csamt = Math.Round(Convert.ToDecimal(row2["cess"]), 2);
+                                b2cl_itm_det.csamt = Math.Round(Convert.ToDecimal(itemRow["cess"]), 2);
 
                                 b2cl_itms = new DataObjectsGSTR1.b2cl_itms();
-                                b2cl_itms.num = Convert.ToInt32(row2["gst_rate"]) * 100 + 1;
+                                b2cl_itms.num = Convert.ToInt32(itemRow["gst_rate"]) * 100 + 1;
                                 b2cl_itms.itm_det = b2cl_itm_det;
                                 b2cl_itmsList.Add(b2cl_itms);
                             }
@@ -1093,9 +1093,9 @@ namespace PriroTro
                         b2cllist.Add(gstr1_b2cl);
                     }
 
-                    DataTable dataTable2 = GetB2CSDataTable(fromDate, toDate);
+                    DataTable dataTableB2CS = GetB2CSDataTable(fromDate, toDate);
                     DataObjectsGSTR1.b2cs gstr1_b2cs = null;
-                    foreach (DataRow row in dataTable2.Rows) //B2CS
+                    foreach (DataRow row in dataTableB2CS.Rows) //B2CS
                     {
                         gstr1_b2cs = new DataObjectsGSTR1.b2cs();
                         gstr1_b2cs.rt = Convert.ToInt32(row["gst_rate"]);
@@ -1132,8 +1132,8 @@ namespace PriroTro
                 }
                 //CDNR-START
                 List<DataObjectsGSTR1.cdnr> cdnrlist = new List<DataObjectsGSTR1.cdnr>();
-                DataTable dtTemp9B = (new DataView(dataTable9B)).ToTable(true, new string[] { "gstin", "name" });
-                foreach (DataRow row in dtTemp9B.Rows) //CDNR
+                DataTable distinctNoteCustomers = (new DataView(dataTable9B)).ToTable(true, new string[] { "gstin", "name" });
+                foreach (DataRow row in distinctNoteCustomers.Rows) //CDNR
                 {
                     List<DataObjectsGSTR1.nt> nt = new List<DataObjectsGSTR1.nt>();
                     DataTable dataTableInvoiceSummary = (new DataView(((dataTable9B.Select("gstin='" + Convert.ToString(row["gstin"]) + "'")).CopyToDataTable()))).ToTable(true, new string[] { "note_no", "note_date", "note_value", "pos", "reverse_charge", "supply_type", "note_type" });
@@ -1141,11 +1141,11 @@ namespace PriroTro
                     {
                         List<DataObjectsGSTR1.cdnr_itms> cdnr_itmslist = new List<DataObjectsGSTR1.cdnr_itms>();
                         DataTable dataTableInvoiceItem = (dataTable9B.Select("gstin='" + Convert.ToString(row["gstin"]) + "' AND note_no='" + Convert.ToString(dr["note_no"]) + "'")).CopyToDataTable();
-                        foreach (DataRow row2 in dataTableInvoiceItem.Rows)
+                        foreach (DataRow itemRow in dataTableInvoiceItem.Rows)
                         {
                             DataObjectsGSTR1.cdnr_itm_det cdnr_itm_det = new DataObjectsGSTR1.cdnr_itm_det();
-                            cdnr_itm_det.txval = Math.Round(Convert.ToDecimal(row2["taxable_amt"]), 2);
-                            cdnr_itm_det.rt = Convert.ToInt32(row2["gst_rate"]);
+                            cdnr_itm_det.txval = Math.Round(Convert.ToDecimal(itemRow["taxable_amt"]), 2);
+                            cdnr_itm_det.rt = Convert.ToInt32(itemRow["gst_rate"]);
                             if (Convert.ToString(dr["pos"]).Substring(0, 2) != Firm.FirmStateCode)
                             {
                                 cdnr_itm_det.iamt = Math.Round((Convert.ToDecimal(cdnr_itm_det.rt) * cdnr_itm_det.txval) / 100M, 2);
@@ -1155,10 +1155,10 @@ namespace PriroTro
                                 cdnr_itm_det.camt = Math.Round((((Convert.ToDecimal(cdnr_itm_det.rt) / 2)) * cdnr_itm_det.txval) / 100M, 2);
                                 cdnr_itm_det.samt = cdnr_itm_det.camt;
                             }
-                            cdnr_itm_det.csamt = Math.Round(Convert.ToDecimal(row2["cess"]), 2);
+                            cdnr_itm_det.csamt = Math.Round(Convert.ToDecimal(itemRow["cess"]), 2);
 
                             DataObjectsGSTR1.cdnr_itms cdnr_itms = new DataObjectsGSTR1.cdnr_itms();
-                            cdnr_itms.num = Convert.ToInt32(row2["gst_rate"]) * 100 + 1;
+                            cdnr_itms.num = Convert.ToInt32(itemRow["gst_rate"]) * 100 + 1;
                             cdnr_itms.itm_det = cdnr_itm_det;
                             cdnr_itmslist.Add(cdnr_itms);
                         }
@@ -1212,66 +1212,66 @@ namespace PriroTro
                 }
                 //CDNR-END
 
-                DataObjectsGSTR1.nil gstr1_nil_tmp = new DataObjectsGSTR1.nil();
+                DataObjectsGSTR1.nil gstr1_nil = new DataObjectsGSTR1.nil();
                 DataObjectsGSTR1.doc_issue gstr1_doc_issue = new DataObjectsGSTR1.doc_issue();
                 DataObjectsGSTR1.hsn gstr1_hsn = new DataObjectsGSTR1.hsn();
                 if (_version != "IFF" || (_version == "IFF" && toDate.Month % 3 == 0))
                 {
-                    DataObjectsGSTR1.nil_inv gstr1_nil_inv1 = new DataObjectsGSTR1.nil_inv();
-                    DataObjectsGSTR1.nil_inv gstr1_nil_inv2 = new DataObjectsGSTR1.nil_inv();
-                    DataObjectsGSTR1.nil_inv gstr1_nil_inv3 = new DataObjectsGSTR1.nil_inv();
-                    DataObjectsGSTR1.nil_inv gstr1_nil_inv4 = new DataObjectsGSTR1.nil_inv();
+                    DataObjectsGSTR1.nil_inv nilInterB2B = new DataObjectsGSTR1.nil_inv();
+                    DataObjectsGSTR1.nil_inv nilIntraB2B = new DataObjectsGSTR1.nil_inv();
+                    DataObjectsGSTR1.nil_inv nilInterB2C = new DataObjectsGSTR1.nil_inv();
+                    DataObjectsGSTR1.nil_inv nilIntraB2C = new DataObjectsGSTR1.nil_inv();
                     List<DataObjectsGSTR1.nil_inv> nil_inv_list = new List<DataObjectsGSTR1.nil_inv>();
                     DataTable dataTableNil = GetNilDataTable(fromDate, toDate);
-                    var sum1 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code='C'");
-                    var sum2 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code<>'C'");
-                    var sum3 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code='C'");
-                    var sum4 = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code<>'C'");
+                    var interB2BTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code='C'");
+                    var intraB2BTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin<>'' AND tax_code<>'C'");
+                    var interB2CTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code='C'");
+                    var intraB2CTotal = dataTableNil.Compute("SUM(taxable_amt)", "customer_gstin='' AND tax_code<>'C'");
                     // Convert.ToDecimal throws on DBNull, so an empty group becomes 0 first.
-                    if (sum1 == null || sum1 == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(sum1)))
-                        sum1 = 0;
-                    if (sum2 == null || sum2 == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(sum2)))
-                        sum2 = 0;
-                    if (sum3 == null || sum3 == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(sum3)))
-                        sum3 = 0;
-                    if (sum4 == null || sum4 == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(sum4)))
-                        sum4 = 0;
+                    if (interB2BTotal == null || interB2BTotal == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(interB2BTotal)))
+                        interB2BTotal = 0;
+                    if (intraB2BTotal == null || intraB2BTotal == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(intraB2BTotal)))
+                        intraB2BTotal = 0;
+                    if (interB2CTotal == null || interB2CTotal == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(interB2CTotal)))
+                        interB2CTotal = 0;
+                    if (intraB2CTotal == null || intraB2CTotal == DBNull.Value || string.IsNullOrWhiteSpace(Convert.ToString(intraB2CTotal)))
+                        intraB2CTotal = 0;
                     // Every amount goes into nil_amt; expt_amt and ngsup_amt are always 0.
-                    gstr1_nil_inv1.sply_ty = "INTRB2B";
-                    gstr1_nil_inv1.expt_amt = 0;
-                    gstr1_nil_inv1.nil_amt = Math.Round(Convert.ToDecimal(sum1), 2);
-                    gstr1_nil_inv1.ngsup_amt = 0;
-                    gstr1_nil_inv2.sply_ty = "INTRAB2B";
-                    gstr1_nil_inv2.expt_amt = 0;
-                    gstr1_nil_inv2.nil_amt = Math.Round(Convert.ToDecimal(sum2), 2);
-                    gstr1_nil_inv2.ngsup_amt = 0;
-                    gstr1_nil_inv3.sply_ty = "INTRB2C";
-                    gstr1_nil_inv3.expt_amt = 0;
-                    gstr1_nil_inv3.nil_amt = Math.Round(Convert.ToDecimal(sum3), 2);
-                    gstr1_nil_inv3.ngsup_amt = 0;
-                    gstr1_nil_inv4.sply_ty = "INTRAB2C";
-                    gstr1_nil_inv4.expt_amt = 0;
-                    gstr1_nil_inv4.nil_amt = Math.Round(Convert.ToDecimal(sum4), 2);
-                    gstr1_nil_inv4.ngsup_amt = 0;
-                    nil_inv_list.Add(gstr1_nil_inv1);
-                    nil_inv_list.Add(gstr1_nil_inv2);
-                    nil_inv_list.Add(gstr1_nil_inv3);
-                    nil_inv_list.Add(gstr1_nil_inv4);
-                    gstr1_nil_tmp.inv = nil_inv_list;
+                    nilInterB2B.sply_ty = "INTRB2B";
+                    nilInterB2B.expt_amt = 0;
+                    nilInterB2B.nil_amt = Math.Round(Convert.ToDecimal(interB2BTotal), 2);
+                    nilInterB2B.ngsup_amt = 0;
+                    nilIntraB2B.sply_ty = "INTRAB2B";
+                    nilIntraB2B.expt_amt = 0;
+                    nilIntraB2B.nil_amt = Math.Round(Convert.ToDecimal(intraB2BTotal), 2);
+                    nilIntraB2B.ngsup_amt = 0;
+                    nilInterB2C.sply_ty = "INTRB2C";
+                    nilInterB2C.expt_amt = 0;
+                    nilInterB2C.nil_amt = Math.Round(Convert.ToDecimal(interB2CTotal), 2);
+                    nilInterB2C.ngsup_amt = 0;
+                    nilIntraB2C.sply_ty = "INTRAB2C";
+                    nilIntraB2C.expt_amt = 0;
+                    nilIntraB2C.nil_amt = Math.Round(Convert.ToDecimal(intraB2CTotal), 2);
+                    nilIntraB2C.ngsup_amt = 0;
+                    nil_inv_list.Add(nilInterB2B);
+                    nil_inv_list.Add(nilIntraB2B);
+                    nil_inv_list.Add(nilInterB2C);
+                    nil_inv_list.Add(nilIntraB2C);
+                    gstr1_nil.inv = nil_inv_list;
 
                     //For DOC
                     try
                     {
-                        List<DataObjectsGSTR1.doc_det> docIssLList = new List<DataObjectsGSTR1.doc_det>();
-                        DataObjectsGSTR1.doc_det docIssObj = new DataObjectsGSTR1.doc_det();
+                        List<DataObjectsGSTR1.doc_det> docDetList = new List<DataObjectsGSTR1.doc_det>();
+                        DataObjectsGSTR1.doc_det invoiceDocDet = new DataObjectsGSTR1.doc_det();
                         // doc_num 1 is the invoice block and 5 the credit-note block.
-                        docIssObj.doc_num = 1;
+                        invoiceDocDet.doc_num = 1;
                         if (_version == "V2" || _version == "IFF")
-                            docIssObj.doc_typ = "Invoices for outward supply";
+                            invoiceDocDet.doc_typ = "Invoices for outward supply";
                         else
-                            docIssObj.doc_typ = "Invoice for outward supply";
+                            invoiceDocDet.doc_typ = "Invoice for outward supply";
                         DataObjectsGSTR1.docs docsObj = null;
-                        List<DataObjectsGSTR1.docs> docsObjList = new List<DataObjectsGSTR1.docs>();
+                        List<DataObjectsGSTR1.docs> invoiceDocsList = new List<DataObjectsGSTR1.docs>();
                         int i = 1;
                         foreach (string srs in series)
                         {
@@ -1281,8 +1281,8 @@ namespace PriroTro
                                 int totalDocuments = dataTableDocs.Rows.Count;
                                 // The serial is the six characters after the first, as on the Excel
                                 // sheet, so A000123 gives 123.
-                                int sd = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Substring(1, 6));
-                                int ed = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[totalDocuments - 1]["invoice_no"]).Substring(1, 6));
+                                int firstSerial = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Substring(1, 6));
+                                int lastSerial = Convert.ToInt32(Convert.ToString(dataTableDocs.Rows[totalDocuments - 1]["invoice_no"]).Substring(1, 6));
                                 docsObj = new DataObjectsGSTR1.docs();
                                 docsObj.num = i;
                                 docsObj.from = Convert.ToString(dataTableDocs.Rows[0]["invoice_no"]).Trim();
@@ -1292,48 +1292,48 @@ namespace PriroTro
                                 // For example, 45 rows with serials 101 to 150 give totnum 50,
                                 // cancel 5 and net_issue 45. net_issue always equals the row
                                 // count.
-                                docsObj.totnum = totalDocuments + ((ed - sd + 1) - totalDocuments);
-                                docsObj.cancel = (ed - sd + 1) - totalDocuments;
+                                docsObj.totnum = totalDocuments + ((lastSerial - firstSerial + 1) - totalDocuments);
+                                docsObj.cancel = (lastSerial - firstSerial + 1) - totalDocuments;
                                 docsObj.net_issue = docsObj.totnum - docsObj.cancel;
-                                docsObjList.Add(docsObj);
+                                invoiceDocsList.Add(docsObj);
                                 i++;
                             }
                         }
 
                         // A block with no ranges keeps docs null and is left out of doc_det below.
-                        if (docsObjList.Count > 0)
-                            docIssObj.docs = docsObjList;
+                        if (invoiceDocsList.Count > 0)
+                            invoiceDocDet.docs = invoiceDocsList;
 
-                        DataObjectsGSTR1.doc_det docIssObj2 = new DataObjectsGSTR1.doc_det();
-                        List<DataObjectsGSTR1.docs> docsObjList2 = new List<DataObjectsGSTR1.docs>();
-                        docIssObj2.doc_num = 5;
-                        docIssObj2.doc_typ = "Credit Note";
+                        DataObjectsGSTR1.doc_det creditNoteDocDet = new DataObjectsGSTR1.doc_det();
+                        List<DataObjectsGSTR1.docs> creditNoteDocsList = new List<DataObjectsGSTR1.docs>();
+                        creditNoteDocDet.doc_num = 5;
+                        creditNoteDocDet.doc_typ = "Credit Note";
                         DataTable dataTableCrNoteDocs = GetCrNoteDocumentSummary(fromDate, toDate);
                         if (dataTableCrNoteDocs != null && dataTableCrNoteDocs.Rows.Count > 0)
                         {
                             int totalDocuments = dataTableCrNoteDocs.Rows.Count;
-                            int sd = Convert.ToInt32(Convert.ToString(dataTableCrNoteDocs.Rows[0]["note_no"]).Substring(1, 4));
-                            int ed = Convert.ToInt32(Convert.ToString(dataTableCrNoteDocs.Rows[totalDocuments - 1]["note_no"]).Substring(1, 4));
+                            int firstSerial = Convert.ToInt32(Convert.ToString(dataTableCrNoteDocs.Rows[0]["note_no"]).Substring(1, 4));
+                            int lastSerial = Convert.ToInt32(Convert.ToString(dataTableCrNoteDocs.Rows[totalDocuments - 1]["note_no"]).Substring(1, 4));
                             docsObj = new DataObjectsGSTR1.docs();
                             docsObj.num = 1;
                             docsObj.from = Convert.ToString(dataTableCrNoteDocs.Rows[0]["note_no"]).Trim();
 
                             docsObj.to = Convert.ToString(dataTableCrNoteDocs.Rows[totalDocuments - 1]["note_no"]).Trim();
 
-                            docsObj.totnum = totalDocuments + ((ed - sd + 1) - totalDocuments);
-                            docsObj.cancel = (ed - sd + 1) - totalDocuments;
+                            docsObj.totnum = totalDocuments + ((lastSerial - firstSerial + 1) - totalDocuments);
+                            docsObj.cancel = (lastSerial - firstSerial + 1) - totalDocuments;
                             docsObj.net_issue = docsObj.totnum - docsObj.cancel;
-                            docsObjList2.Add(docsObj);
+                            creditNoteDocsList.Add(docsObj);
                         }
 
-                        if (docsObjList2.Count > 0)
-                            docIssObj2.docs = docsObjList2;
+                        if (creditNoteDocsList.Count > 0)
+                            creditNoteDocDet.docs = creditNoteDocsList;
 
-                        if (docIssObj.docs != null)
-                            docIssLList.Add(docIssObj);
-                        if (docIssObj2.docs != null)
-                            docIssLList.Add(docIssObj2);
-                        gstr1_doc_issue.doc_det = docIssLList;
+                        if (invoiceDocDet.docs != null)
+                            docDetList.Add(invoiceDocDet);
+                        if (creditNoteDocDet.docs != null)
+                            docDetList.Add(creditNoteDocDet);
+                        gstr1_doc_issue.doc_det = docDetList;
                     }
                     catch (Exception ex)
                     {
@@ -1450,7 +1450,7 @@ namespace PriroTro
                     if (toDate >= new DateTime(2025, 05, 01))
                     {
                         DataObjectsGSTR1.hsn_b2c gstr1_hsn_b2c;
-                        List<DataObjectsGSTR1.hsn_b2c> hsnB2BDataList = new List<DataObjectsGSTR1.hsn_b2c>();
+                        List<DataObjectsGSTR1.hsn_b2c> hsnB2CDataList = new List<DataObjectsGSTR1.hsn_b2c>();
                         DataTable dataTableHSN = GetHSNB2CDataTable(fromDate, toDate);
                         int i = 1;
                         foreach (DataRow row in dataTableHSN.Rows)
@@ -1490,10 +1490,10 @@ namespace PriroTro
                             gstr1_hsn_b2c.samt = Math.Round(Convert.ToDecimal(row["sgst"]), 2);
                             gstr1_hsn_b2c.camt = gstr1_hsn_b2c.samt;
                             gstr1_hsn_b2c.csamt = Math.Round(Convert.ToDecimal(row["cess"]), 2);
-                            hsnB2BDataList.Add(gstr1_hsn_b2c);
+                            hsnB2CDataList.Add(gstr1_hsn_b2c);
                             i++;
                         }
-                        gstr1_hsn.hsn_b2c = hsnB2BDataList;
+                        gstr1_hsn.hsn_b2c = hsnB2CDataList;
                     }
                 }
 
@@ -1519,29 +1519,29 @@ namespace PriroTro
                 gstr1.b2b = b2blist;
                 gstr1.b2cl = b2cllist;
                 gstr1.b2cs = b2cslist;
-                gstr1.nil = gstr1_nil_tmp;
+                gstr1.nil = gstr1_nil;
                 gstr1.cdnr = cdnrlist;
                 gstr1.doc_issue = gstr1_doc_issue;
                 gstr1.hsn = gstr1_hsn;
 
                 // Serialization keeps null members, and the text replacements below depend on
                 // that.
-                var replacetxt = JsonConvert.SerializeObject(gstr1);
+                var jsonText = JsonConvert.SerializeObject(gstr1);
                 if (toDate >= new DateTime(2025, 05, 01))
                 {
                     // Json.NET writes null members by default. From the cutoff, the unused "data"
                     // member therefore appears inside "hsn" as null, and this replace drops it.
                     // The match is on exact text, so it relies on "data" being the first member of
                     // the hsn object and on unindented output.
-                    replacetxt = replacetxt.Replace("\"hsn\":{\"data\":null,", "\"hsn\":{");
+                    jsonText = jsonText.Replace("\"hsn\":{\"data\":null,", "\"hsn\":{");
                 }
                 else 
                 {
                     // Before the cutoff, the split HSN members are null and are removed the same
                     // way. The patterns must match the serialized text exactly, including the
                     // commas around them.
-                    replacetxt = replacetxt.Replace(",\"hsn_b2b\":null,", "");
-                    replacetxt = replacetxt.Replace("\"hsn_b2c\":null", "");
+                    jsonText = jsonText.Replace(",\"hsn_b2b\":null,", "");
+                    jsonText = jsonText.Replace("\"hsn_b2c\":null", "");
                 }
 
                 // For IFF outside a quarter-end month, the last 89 characters of the serialized
@@ -1549,9 +1549,9 @@ namespace PriroTro
                 // exact serialized length of the trailing members. Any change to their names,
                 // order, null handling or contents changes what is removed.
                 if (_version == "IFF" && toDate.Month % 3 != 0) //rmv part iii
-                    replacetxt = replacetxt.Substring(0, (replacetxt.Length - 89)) + "}";
+                    jsonText = jsonText.Substring(0, (jsonText.Length - 89)) + "}";
                 // Overwrites any file already at the path.
-                File.WriteAllText(saveFilePath, replacetxt);
+                File.WriteAllText(saveFilePath, jsonText);
                 MessageBox.Show("GSTR-1 JSON File Exported successfully!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 try

@@ -91,7 +91,7 @@ namespace PriroTro
             this.Name = "GSTR2ExcelExportUI";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR1ExcelExportUI_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR2ExcelExportUI_FormClosing);
             this.Shown += new System.EventHandler(this.GSTR2ExcelExportUI_Shown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();

@@ -125,12 +125,12 @@ namespace PriroTro
                 exrg = exsh.Range["C5", "C6"];
                 // Compute returns DBNull when no row matches. Convert.ToString turns that into an
                 // empty string, so the matching cell is left as it is in the template.
-                var C = nilDataTable.Compute("SUM(purch_invoice_value)", "tax_code='C'");
-                var NG = nilDataTable.Compute("SUM(purch_invoice_value)", "tax_code<>'C'");
-                if (C != null && !string.IsNullOrWhiteSpace(Convert.ToString(C)))
-                    exrg.Cells[1, 1] = C;
-                if (NG != null && !string.IsNullOrWhiteSpace(Convert.ToString(NG)))
-                    exrg.Cells[2, 1] = NG;
+                var interStateTotal = nilDataTable.Compute("SUM(purch_invoice_value)", "tax_code='C'");
+                var intraStateTotal = nilDataTable.Compute("SUM(purch_invoice_value)", "tax_code<>'C'");
+                if (interStateTotal != null && !string.IsNullOrWhiteSpace(Convert.ToString(interStateTotal)))
+                    exrg.Cells[1, 1] = interStateTotal;
+                if (intraStateTotal != null && !string.IsNullOrWhiteSpace(Convert.ToString(intraStateTotal)))
+                    exrg.Cells[2, 1] = intraStateTotal;
 
                 DataTable hsnDataTable = GetHSNDataTable(fromDate, toDate);
                 exsh = exwb.Sheets["hsnsum"];
@@ -197,30 +197,30 @@ namespace PriroTro
 
         internal DataTable GetB2BDataTable(DateTime fromDate, DateTime toDate)
         {
-            var B2BDataTable = new DataSetRetail.GSTR2ExcelDataTable();
-            new DataSetRetailTableAdapters.GSTR2ExcelTableAdapter().Fill_GSTR2_B2B(B2BDataTable, fromDate, toDate, series[0], series[1]);
+            var b2bDataTable = new DataSetRetail.GSTR2ExcelDataTable();
+            new DataSetRetailTableAdapters.GSTR2ExcelTableAdapter().Fill_GSTR2_B2B(b2bDataTable, fromDate, toDate, series[0], series[1]);
 
             DataColumn itc_igst = new DataColumn("itc_igst", typeof(decimal));
             DataColumn itc_cgst = new DataColumn("itc_cgst", typeof(decimal));
             DataColumn itc_sgst = new DataColumn("itc_sgst", typeof(decimal));
             DataColumn itc_cess = new DataColumn("itc_cess", typeof(decimal));
-            B2BDataTable.Columns.Add(itc_igst);
-            B2BDataTable.Columns.Add(itc_cgst);
-            B2BDataTable.Columns.Add(itc_sgst);
-            B2BDataTable.Columns.Add(itc_cess);
+            b2bDataTable.Columns.Add(itc_igst);
+            b2bDataTable.Columns.Add(itc_cgst);
+            b2bDataTable.Columns.Add(itc_sgst);
+            b2bDataTable.Columns.Add(itc_cess);
 
             // The claimed input credit columns copy the full tax amounts of each row.
-            foreach (DataRow row in B2BDataTable.Rows)
+            foreach (DataRow row in b2bDataTable.Rows)
             {
                 row["itc_igst"] = row["igst"];
                 row["itc_cgst"] = row["cgst"];
                 row["itc_sgst"] = row["sgst"];
                 row["itc_cess"] = row["cess"];
             }
-            B2BDataTable.AcceptChanges();
+            b2bDataTable.AcceptChanges();
             // Only these columns are kept, in this order. They fill the sheet from column A, so
             // reordering them shifts the sheet layout.
-            return new DataView(B2BDataTable).ToTable(false, new string[] { "supplier_gstin", "supplier_name", "purch_invoice_no", "purch_invoice_date", "purch_invoice_value", "pos", "reverse_charge", "type", "gst_rate", "taxable_amt", "igst", "cgst", "sgst", "cess", "itc_eligibility", "itc_igst", "itc_cgst", "itc_sgst", "itc_cess" });
+            return new DataView(b2bDataTable).ToTable(false, new string[] { "supplier_gstin", "supplier_name", "purch_invoice_no", "purch_invoice_date", "purch_invoice_value", "pos", "reverse_charge", "type", "gst_rate", "taxable_amt", "igst", "cgst", "sgst", "cess", "itc_eligibility", "itc_igst", "itc_cgst", "itc_sgst", "itc_cess" });
         }
 
         private DataTable Get_CDNR_6C_DataTable(DateTime fromDate, DateTime toDate)
@@ -295,7 +295,7 @@ namespace PriroTro
         /// While the export runs, the user cannot close the dialog for two minutes after it was
         /// shown. After that, or once excelLoaded is set, closing is allowed.
         /// </summary>
-        private void GSTR1ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
+        private void GSTR2ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
