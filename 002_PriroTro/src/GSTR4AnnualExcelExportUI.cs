@@ -274,7 +274,7 @@ namespace PriroTro
         #endregion
 
         #region form and control events
-        private void GSTR4ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
+        private void GSTR4AnnualExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
@@ -437,33 +437,33 @@ namespace PriroTro
                 #region CREATING txos
                 // Non-taxable turnover becomes the rate-0 row below, and taxable turnover becomes
                 // the rate-1 row.
-                decimal doubleTaxableTurnover = (Math.Round(GetNonTaxableTurnover(fromDate, toDate), 2));
-                decimal singleTaxableTurnover = (Math.Round(GetTaxableTurnover(fromDate, toDate), 2));
+                decimal nonTaxableTurnover = (Math.Round(GetNonTaxableTurnover(fromDate, toDate), 2));
+                decimal taxableTurnover = (Math.Round(GetTaxableTurnover(fromDate, toDate), 2));
 
                 // Tax is 0.5% each for central and state tax on taxable turnover less credit
                 // notes. Example: 200000.00 gives 1000.00, used for both samt and camt.
-                decimal taxPayable = Math.Round(0.5m * (singleTaxableTurnover - _custTaxableCNTotal) / 100, 2);
+                decimal taxPayable = Math.Round(0.5m * (taxableTurnover - _custTaxableCNTotal) / 100, 2);
 
                 DataObjectsGSTR4.txos otxos = new DataObjectsGSTR4.txos();
 
                 List<DataObjectsGSTR4.txos_itms> listitms = new List<DataObjectsGSTR4.txos_itms>();
-                DataObjectsGSTR4.txos_itms oitms1 = new DataObjectsGSTR4.txos_itms();
+                DataObjectsGSTR4.txos_itms otxosItm = new DataObjectsGSTR4.txos_itms();
 
-                oitms1.rt = 0;
-                oitms1.trnovr = doubleTaxableTurnover - _custNonTaxableCNTotal;
-                oitms1.samt = decimal.Zero;
-                oitms1.camt = decimal.Zero;
+                otxosItm.rt = 0;
+                otxosItm.trnovr = nonTaxableTurnover - _custNonTaxableCNTotal;
+                otxosItm.samt = decimal.Zero;
+                otxosItm.camt = decimal.Zero;
 
-                listitms.Add(oitms1);
+                listitms.Add(otxosItm);
 
-                oitms1 = new DataObjectsGSTR4.txos_itms();
+                otxosItm = new DataObjectsGSTR4.txos_itms();
 
-                oitms1.rt = 1;
-                oitms1.trnovr = singleTaxableTurnover - _custTaxableCNTotal;
-                oitms1.samt = taxPayable;
-                oitms1.camt = oitms1.samt;
+                otxosItm.rt = 1;
+                otxosItm.trnovr = taxableTurnover - _custTaxableCNTotal;
+                otxosItm.samt = taxPayable;
+                otxosItm.camt = otxosItm.samt;
 
-                listitms.Add(oitms1);
+                listitms.Add(otxosItm);
 
                 otxos.itms = listitms;
                 #endregion
@@ -636,7 +636,7 @@ namespace PriroTro
             this.Name = "GSTR4AnnualExcelExportUI";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR4ExcelExportUI_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR4AnnualExcelExportUI_FormClosing);
             this.Shown += new System.EventHandler(this.GSTR4AnnualExcelExportUI_Shown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();

@@ -268,8 +268,8 @@ namespace PriroTro
             DataColumn invoice_date = new DataColumn("invoice_date", typeof(System.String));
             tableOriginal.Columns.Add(invoice_date);
 
-            DataColumn pos = new DataColumn("action", typeof(System.String));
-            tableOriginal.Columns.Add(pos);
+            DataColumn action = new DataColumn("action", typeof(System.String));
+            tableOriginal.Columns.Add(action);
 
             foreach (DataRow dataRow in tableOriginal.Rows)
             {
@@ -606,8 +606,8 @@ namespace PriroTro
                 cdnr_itms citms;
                 cdnr_itm_det citm_det;
 
-                DataTable supplierDataTable2 = new DataView(allCDNRDataTable).ToTable(true, "gstin");
-                foreach (DataRow supplier in supplierDataTable2.Rows)
+                DataTable cdnrSupplierDataTable = new DataView(allCDNRDataTable).ToTable(true, "gstin");
+                foreach (DataRow supplier in cdnrSupplierDataTable.Rows)
                 {
                     noteList = new List<nt>();
                     DataTable noteNoDataTable = new DataView(allCDNRDataTable.Select("gstin='" + Convert.ToString(supplier["gstin"]).Replace("'", "''") + "'").CopyToDataTable()).ToTable(true,
@@ -764,8 +764,8 @@ namespace PriroTro
 
                 // Empty b2b and cdnr arrays are removed from the text. The replace matches only
                 // compact output where the property is followed by a comma.
-                string str = Newtonsoft.Json.JsonConvert.SerializeObject(gstr4).Replace("\"b2b\":[],", "").Replace("\"cdnr\":[],", "");
-                File.WriteAllText(saveFilePath, str);
+                string json = Newtonsoft.Json.JsonConvert.SerializeObject(gstr4).Replace("\"b2b\":[],", "").Replace("\"cdnr\":[],", "");
+                File.WriteAllText(saveFilePath, json);
 
                 MessageBox.Show("GSTR-4 JSON File Exported successfully!", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
@@ -792,7 +792,7 @@ namespace PriroTro
             else if (invNo.Length > 16) return false;
             else
             {
-                Match match = Regex.Match(invNo.ToString(), "^[a-zA-Z0-9/-]*$", RegexOptions.IgnoreCase);
+                Match match = Regex.Match(invNo, "^[a-zA-Z0-9/-]*$", RegexOptions.IgnoreCase);
                 if (!match.Success) return false;
                 else return true;
             }
