@@ -210,8 +210,8 @@ namespace PriroTro
         private DataTable GetB2BDataTable(DateTime fromDate, DateTime toDate)
         {
             DataSetRetail.GSTR4_PurchaseDataTable purchaseDataTable = new DataSetRetail.GSTR4_PurchaseDataTable();
-            DataSetRetailTableAdapters.GSTR4_PurchaseTableAdapter TableAdapter = new DataSetRetailTableAdapters.GSTR4_PurchaseTableAdapter();
-            TableAdapter.Fill_GSTR9A_Purchase_B2B(purchaseDataTable, fromDate, toDate, seriesPurchase[0], seriesPurchase[1]);
+            DataSetRetailTableAdapters.GSTR4_PurchaseTableAdapter tableAdapter = new DataSetRetailTableAdapters.GSTR4_PurchaseTableAdapter();
+            tableAdapter.Fill_GSTR9A_Purchase_B2B(purchaseDataTable, fromDate, toDate, seriesPurchase[0], seriesPurchase[1]);
 
             DataView view = new DataView(purchaseDataTable);
             return view.ToTable(false, new string[] { "taxable_amt", "igst", "cgst", "sgst", "cess" });
@@ -220,8 +220,8 @@ namespace PriroTro
         private DataTable Get_CDNR_5B_DataTable(DateTime fromDate, DateTime toDate)
         {
             DataSetRetail.CrDrNoteDataTable dtDebitNote = new DataSetRetail.CrDrNoteDataTable();
-            DataSetRetailTableAdapters.CrDrNoteTableAdapter CrDrNoteTableAdapter = new DataSetRetailTableAdapters.CrDrNoteTableAdapter();
-            CrDrNoteTableAdapter.Fill_DebitNote(dtDebitNote, fromDate, toDate);
+            DataSetRetailTableAdapters.CrDrNoteTableAdapter crDrNoteAdapter = new DataSetRetailTableAdapters.CrDrNoteTableAdapter();
+            crDrNoteAdapter.Fill_DebitNote(dtDebitNote, fromDate, toDate);
 
             // The typed table must not already define any of these column names, or Add throws.
             DataColumn colInv_Date = new DataColumn("inv_dt", typeof(string));
@@ -274,7 +274,7 @@ namespace PriroTro
             dtDebitNote.AcceptChanges();
 
             DataSetRetail.CrDrNoteDataTable dtCreditNote = new DataSetRetail.CrDrNoteDataTable();
-            CrDrNoteTableAdapter.Fill_CreditNote(dtCreditNote, fromDate, toDate);
+            crDrNoteAdapter.Fill_CreditNote(dtCreditNote, fromDate, toDate);
             DataColumn colInv_Date1 = new DataColumn("inv_dt", typeof(string));
             DataColumn colNote_Date1 = new DataColumn("note_dt", typeof(string));
             DataColumn colIgstAmount1 = new DataColumn("igst", typeof(decimal));
@@ -346,8 +346,8 @@ namespace PriroTro
             try
             {
                 DataSetRetail.GSTR4_SaleDataTable saleDataTable = new DataSetRetail.GSTR4_SaleDataTable();
-                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter TableAdapter = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
-                TableAdapter.Fill_TaxableTurnover(saleDataTable, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tableAdapter = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
+                tableAdapter.Fill_TaxableTurnover(saleDataTable, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
                 
                 decimal turnover = 0;
                 if (saleDataTable != null && saleDataTable.Rows.Count > 0 && saleDataTable.Rows[0]["total_value"] != DBNull.Value)
@@ -370,8 +370,8 @@ namespace PriroTro
             try
             {
                 DataSetRetail.GSTR4_SaleDataTable saleDataTable = new DataSetRetail.GSTR4_SaleDataTable();
-                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter TableAdapter = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
-                TableAdapter.Fill_NonTaxableTurnover(saleDataTable, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
+                DataSetRetailTableAdapters.GSTR4_SaleTableAdapter tableAdapter = new DataSetRetailTableAdapters.GSTR4_SaleTableAdapter();
+                tableAdapter.Fill_NonTaxableTurnover(saleDataTable, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
 
                 decimal turnover = 0;
                 if (saleDataTable != null && saleDataTable.Rows.Count > 0 && saleDataTable.Rows[0]["total_value"] != DBNull.Value)

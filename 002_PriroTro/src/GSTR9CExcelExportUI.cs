@@ -59,7 +59,7 @@ namespace PriroTro
             }
         }
 
-        private void GSTR9ExcelExportUI_Shown(object sender, EventArgs e)
+        private void GSTR9CExcelExportUI_Shown(object sender, EventArgs e)
         {
             try
             {
@@ -133,39 +133,39 @@ namespace PriroTro
 
                     // Compute returns DBNull when the table has no rows, so each sum is checked
                     // against DBNull.Value before conversion.
-                    object sumcgst = DataTable_4A.Compute("SUM(taxable_amt)", "");
+                    object sumTaxable = DataTable_4A.Compute("SUM(taxable_amt)", "");
                     object sumigst = DataTable_4A.Compute("SUM(igst)", "");
                     object sumsgst = DataTable_4A.Compute("SUM(sgst)", "");
-                    object sumsgstCDN = sumsgst;
+                    object sumcgst = sumsgst;
 
-                    object sumcgstB = DataTable_4B.Compute("SUM(taxable_amt)", "");
+                    object sumTaxableB = DataTable_4B.Compute("SUM(taxable_amt)", "");
                     object sumigstB = DataTable_4B.Compute("SUM(igst)", "");
                     object sumsgstB = DataTable_4B.Compute("SUM(sgst)", "");
-                    object sumsgstCDNB = sumsgstB;
+                    object sumcgstB = sumsgstB;
 
-                    object sumcgstI = DataTable_4AImport.Compute("SUM(taxable_amt)", "");
+                    object sumTaxableI = DataTable_4AImport.Compute("SUM(taxable_amt)", "");
                     object sumigstI = DataTable_4AImport.Compute("SUM(igst)", "");
                     object sumsgstI = DataTable_4AImport.Compute("SUM(sgst)", "");
-                    object sumsgstCDNI = sumsgstI;
+                    object sumcgstI = sumsgstI;
 
                     // Sales from 4A and 4B are added and imports (4I) are subtracted, column by
                     // column. Example: taxable 1000 + 500 − 200 = 1300; sgst 90 + 0 − 18 = 72, so
                     // central tax is also 72; igst 0 + 90 − 0 = 90. The total cells then get 1300
                     // + 72 + 72 + 90 = 1534.
-                    ebited += sumcgst == DBNull.Value ? 0 : Convert.ToDecimal(sumcgst);
+                    ebited += sumTaxable == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxable);
                     // The central-tax total reuses the sgst sum, so ebitcgst always equals
                     // ebitsgst here.
-                    ebitcgst += sumsgstCDN == DBNull.Value ? 0 : Convert.ToDecimal(sumsgstCDN);
+                    ebitcgst += sumcgst == DBNull.Value ? 0 : Convert.ToDecimal(sumcgst);
                     ebitsgst += sumsgst == DBNull.Value ? 0 : Convert.ToDecimal(sumsgst);
                     ebitigst += sumigst == DBNull.Value ? 0 : Convert.ToDecimal(sumigst);
 
-                    ebited += sumcgstB == DBNull.Value ? 0 : Convert.ToDecimal(sumcgstB);
-                    ebitcgst += sumsgstCDNB == DBNull.Value ? 0 : Convert.ToDecimal(sumsgstCDNB);
+                    ebited += sumTaxableB == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxableB);
+                    ebitcgst += sumcgstB == DBNull.Value ? 0 : Convert.ToDecimal(sumcgstB);
                     ebitsgst += sumsgstB == DBNull.Value ? 0 : Convert.ToDecimal(sumsgstB);
                     ebitigst += sumigstB == DBNull.Value ? 0 : Convert.ToDecimal(sumigstB);
 
-                    ebited -= sumcgstI == DBNull.Value ? 0 : Convert.ToDecimal(sumcgstI);
-                    ebitcgst -= sumsgstCDNI == DBNull.Value ? 0 : Convert.ToDecimal(sumsgstCDNI);
+                    ebited -= sumTaxableI == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxableI);
+                    ebitcgst -= sumcgstI == DBNull.Value ? 0 : Convert.ToDecimal(sumcgstI);
                     ebitsgst -= sumsgstI == DBNull.Value ? 0 : Convert.ToDecimal(sumsgstI);
                     ebitigst -= sumigstI == DBNull.Value ? 0 : Convert.ToDecimal(sumigstI);
 
@@ -282,20 +282,20 @@ namespace PriroTro
 
                     System.Data.DataTable DataTableB2c = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9C_12(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
 
-                    object SumGst5n_Import = DataTableB2c.Compute("SUM(igst)", "");
-                    object SumGst5s_Import = DataTableB2c.Compute("SUM(sgst)", "");
-                    object SumGst5c_Import = SumGst5s_Import;
+                    object sumIgst_b2c = DataTableB2c.Compute("SUM(igst)", "");
+                    object sumSgst_b2c = DataTableB2c.Compute("SUM(sgst)", "");
+                    object sumCgst_b2c = sumSgst_b2c;
 
-                    object sumGst_cdn = dataTableCrDrNote.Compute("SUM(igst)", "");
-                    object sumCsgst_cdn = dataTableCrDrNote.Compute("SUM(sgst)", "");
-                    object sumSsgst_cdn = sumCsgst_cdn;
+                    object sumIgst_cdn = dataTableCrDrNote.Compute("SUM(igst)", "");
+                    object sumSgst_cdn = dataTableCrDrNote.Compute("SUM(sgst)", "");
+                    object sumCgst_cdn = sumSgst_cdn;
 
                     // Purchase tax net of debit notes, with central tax mirroring sgst. Example:
                     // sgst 50 − 5 = 45, counted twice, and igst 30 − 3 = 27, so H6 and H10 get
                     // 117.
-                    decimal sumSgst = (SumGst5c_Import == DBNull.Value ? 0 : Convert.ToDecimal(SumGst5c_Import)) - (sumSsgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumSsgst_cdn));
-                    decimal sumCgst = (SumGst5s_Import == DBNull.Value ? 0 : Convert.ToDecimal(SumGst5s_Import)) - (sumCsgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumCsgst_cdn));
-                    decimal sumIgst = (SumGst5n_Import == DBNull.Value ? 0 : Convert.ToDecimal(SumGst5n_Import)) - (sumGst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumGst_cdn));
+                    decimal sumSgst = (sumSgst_b2c == DBNull.Value ? 0 : Convert.ToDecimal(sumSgst_b2c)) - (sumSgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumSgst_cdn));
+                    decimal sumCgst = (sumCgst_b2c == DBNull.Value ? 0 : Convert.ToDecimal(sumCgst_b2c)) - (sumCgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumCgst_cdn));
+                    decimal sumIgst = (sumIgst_b2c == DBNull.Value ? 0 : Convert.ToDecimal(sumIgst_b2c)) - (sumIgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumIgst_cdn));
 
                     excelRange.Cells[6, 8] = sumCgst + sumSgst + sumIgst;
                     excelRange.Cells[10, 8] = sumCgst + sumSgst + sumIgst;
@@ -304,70 +304,70 @@ namespace PriroTro
                 {
                     excelSheet = excelBook.Sheets["PT IV (14)"];
                     excelRange = excelSheet.Range["A1", "H24"];
-                    decimal ebiTtotalTax = 0;
+                    decimal totalTax = 0;
 
                     System.Data.DataTable DataTable6bT = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_T(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
-                    object sumcgsTa = DataTable6bT.Compute("SUM(taxable_amt)", "");
-                    object sumcgsT = DataTable6bT.Compute("SUM(igst)", "");
-                    object sumsgsTa = DataTable6bT.Compute("SUM(sgst)", "");
-                    object sumsgsT = sumsgsTa;
+                    object sumTaxableT = DataTable6bT.Compute("SUM(taxable_amt)", "");
+                    object sumIgstT = DataTable6bT.Compute("SUM(igst)", "");
+                    object sumSgstT = DataTable6bT.Compute("SUM(sgst)", "");
+                    object sumCgstT = sumSgstT;
 
-                    object sumgsTa_cdn = dataTableCrDrNote.Compute("SUM(taxable_amt)", "");
-                    object sumgsT_cdn = dataTableCrDrNote.Compute("SUM(igst)", "");
-                    object sumsgsTa_cdn = dataTableCrDrNote.Compute("SUM(sgst)", "");
-                    object sumsgsT_cdn = sumsgsTa_cdn;
+                    object sumTaxable_cdn = dataTableCrDrNote.Compute("SUM(taxable_amt)", "");
+                    object sumIgst_cdn = dataTableCrDrNote.Compute("SUM(igst)", "");
+                    object sumSgst_cdn = dataTableCrDrNote.Compute("SUM(sgst)", "");
+                    object sumCgst_cdn = sumSgst_cdn;
 
                     // Only row 6 has debit notes deducted; rows 19 and 20 take their purchase sums
                     // unchanged.
-                    decimal gsTandE = (sumcgsTa == DBNull.Value ? 0 : Convert.ToDecimal(sumcgsTa)) - (sumgsTa_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumgsTa_cdn));
-                    excelRange.Cells[6, 4] = gsTandE;
+                    decimal netTaxableT = (sumTaxableT == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxableT)) - (sumTaxable_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxable_cdn));
+                    excelRange.Cells[6, 4] = netTaxableT;
 
-                    // gsTsueT and gsTsgsT both come from the sgst column, so the tax total is
+                    // netCgstT and netSgstT both come from the sgst column, so the tax total is
                     // twice sgst plus igst.
-                    decimal gsTsueT = (sumsgsT == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsT)) - (sumsgsT_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsT_cdn));
-                    decimal gsTsgsT = (sumsgsTa == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsTa)) - (sumsgsTa_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsTa_cdn));
-                    decimal gsTigsT = (sumcgsT == DBNull.Value ? 0 : Convert.ToDecimal(sumcgsT)) - (sumgsT_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumgsT_cdn));
+                    decimal netCgstT = (sumCgstT == DBNull.Value ? 0 : Convert.ToDecimal(sumCgstT)) - (sumCgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumCgst_cdn));
+                    decimal netSgstT = (sumSgstT == DBNull.Value ? 0 : Convert.ToDecimal(sumSgstT)) - (sumSgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumSgst_cdn));
+                    decimal netIgstT = (sumIgstT == DBNull.Value ? 0 : Convert.ToDecimal(sumIgstT)) - (sumIgst_cdn == DBNull.Value ? 0 : Convert.ToDecimal(sumIgst_cdn));
 
-                    excelRange.Cells[6, 6] = gsTsueT + gsTsgsT + gsTigsT;
-                    excelRange.Cells[6, 8] = gsTsueT + gsTsgsT + gsTigsT;
+                    excelRange.Cells[6, 6] = netCgstT + netSgstT + netIgstT;
+                    excelRange.Cells[6, 8] = netCgstT + netSgstT + netIgstT;
 
-                    ebiTtotalTax += gsTsueT + gsTsgsT + gsTigsT;
+                    totalTax += netCgstT + netSgstT + netIgstT;
 
                     System.Data.DataTable DataTable6bC = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_C(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
-                    object sumcgsCa = DataTable6bC.Compute("SUM(taxable_amt)", "");
-                    object sumcgsC = DataTable6bC.Compute("SUM(igst)", "");
-                    object sumsgsCa = DataTable6bC.Compute("SUM(sgst)", "");
-                    object sumsgsC = sumsgsCa;
+                    object sumTaxableC = DataTable6bC.Compute("SUM(taxable_amt)", "");
+                    object sumIgstC = DataTable6bC.Compute("SUM(igst)", "");
+                    object sumSgstC = DataTable6bC.Compute("SUM(sgst)", "");
+                    object sumCgstC = sumSgstC;
 
-                    excelRange.Cells[20, 4] = (sumcgsCa == DBNull.Value ? 0 : Convert.ToDecimal(sumcgsCa));
+                    excelRange.Cells[20, 4] = (sumTaxableC == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxableC));
 
-                    decimal gsCsueC = (sumsgsC == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsC));
-                    decimal gsCsgsC = (sumsgsCa == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsCa));
-                    decimal gsCigsC = (sumcgsC == DBNull.Value ? 0 : Convert.ToDecimal(sumcgsC));
+                    decimal cgstC = (sumCgstC == DBNull.Value ? 0 : Convert.ToDecimal(sumCgstC));
+                    decimal sgstC = (sumSgstC == DBNull.Value ? 0 : Convert.ToDecimal(sumSgstC));
+                    decimal igstC = (sumIgstC == DBNull.Value ? 0 : Convert.ToDecimal(sumIgstC));
 
-                    excelRange.Cells[20, 6] = gsCsueC + gsCsgsC + gsCigsC;
-                    excelRange.Cells[20, 8] = gsCsueC + gsCsgsC + gsCigsC;
-                    ebiTtotalTax += gsCsueC + gsCsgsC + gsCigsC;
+                    excelRange.Cells[20, 6] = cgstC + sgstC + igstC;
+                    excelRange.Cells[20, 8] = cgstC + sgstC + igstC;
+                    totalTax += cgstC + sgstC + igstC;
 
 
                     System.Data.DataTable DataTable6bE = new PriroTro.DataSetRetailTableAdapters.GSTR9TableAdapter().GetData_GSTR9_6B_E(dtStartPeriod, dtEndPeriod, seriesPurchase[0], seriesPurchase[1]);
-                    object sumcgsEa = DataTable6bE.Compute("SUM(taxable_amt)", "");
-                    object sumcgsE = DataTable6bE.Compute("SUM(igst)", "");
-                    object sumsgsEa = DataTable6bE.Compute("SUM(sgst)", "");
-                    object sumsgsE = sumsgsEa;
+                    object sumTaxableE = DataTable6bE.Compute("SUM(taxable_amt)", "");
+                    object sumIgstE = DataTable6bE.Compute("SUM(igst)", "");
+                    object sumSgstE = DataTable6bE.Compute("SUM(sgst)", "");
+                    object sumCgstE = sumSgstE;
 
-                    excelRange.Cells[19, 4] = sumcgsEa == DBNull.Value ? 0 : Convert.ToDecimal(sumcgsEa);
+                    excelRange.Cells[19, 4] = sumTaxableE == DBNull.Value ? 0 : Convert.ToDecimal(sumTaxableE);
 
-                    decimal gsEsueE = (sumsgsE == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsE));
-                    decimal gsEsgsE = (sumsgsEa == DBNull.Value ? 0 : Convert.ToDecimal(sumsgsEa));
-                    decimal gsEigsE = (sumcgsE == DBNull.Value ? 0 : Convert.ToDecimal(sumcgsE));
+                    decimal cgstE = (sumCgstE == DBNull.Value ? 0 : Convert.ToDecimal(sumCgstE));
+                    decimal sgstE = (sumSgstE == DBNull.Value ? 0 : Convert.ToDecimal(sumSgstE));
+                    decimal igstE = (sumIgstE == DBNull.Value ? 0 : Convert.ToDecimal(sumIgstE));
 
-                    excelRange.Cells[19, 6] = gsEsueE + gsEsgsE + gsEigsE;
-                    excelRange.Cells[19, 8] = gsEsueE + gsEsgsE + gsEigsE;
-                    ebiTtotalTax += gsEsueE + gsEsgsE + gsEigsE;
+                    excelRange.Cells[19, 6] = cgstE + sgstE + igstE;
+                    excelRange.Cells[19, 8] = cgstE + sgstE + igstE;
+                    totalTax += cgstE + sgstE + igstE;
 
                     // H24 adds the tax totals of rows 6, 19 and 20, not their taxable values.
-                    excelRange.Cells[24, 8] = ebiTtotalTax;
+                    excelRange.Cells[24, 8] = totalTax;
                 }
 
                 // Excel is shown and left open for the user; the workbook is neither saved nor
@@ -431,7 +431,7 @@ namespace PriroTro
 
         #endregion
 
-        private void GSTR9ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
+        private void GSTR9CExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
@@ -528,8 +528,8 @@ namespace PriroTro
             this.Controls.Add(this.tableLayoutPanel1);
             this.Name = "GSTR9CExcelExportUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR9ExcelExportUI_FormClosing);
-            this.Shown += new System.EventHandler(this.GSTR9ExcelExportUI_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSTR9CExcelExportUI_FormClosing);
+            this.Shown += new System.EventHandler(this.GSTR9CExcelExportUI_Shown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.ResumeLayout(false);

@@ -111,8 +111,8 @@ namespace PriroTro
                 oWB = oXL.Workbooks.Open(filePath, misValue, false, misValue, misValue, misValue, true, misValue, misValue, misValue, misValue, misValue, false, misValue, misValue);
 
                 #region Global Data
-                var decCrDrNote = new DataSetRetail.CrDrNoteDataTable();
-                (new PriroTro.DataSetRetailTableAdapters.CrDrNoteTableAdapter()).Fill_GSTR9_DebitNote(decCrDrNote, fromDate, toDate);
+                var dtCrDrNote = new DataSetRetail.CrDrNoteDataTable();
+                (new PriroTro.DataSetRetailTableAdapters.CrDrNoteTableAdapter()).Fill_GSTR9_DebitNote(dtCrDrNote, fromDate, toDate);
                 #endregion
                 oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.Sheets["Home"];
                 // Cells are relative to B7, so Cells[1, 1] is B7 and Cells[1, 3] is D7.
@@ -188,10 +188,10 @@ namespace PriroTro
                 igstValue = dt.Compute("SUM(igst)", "");
                 cgstValue = dt.Compute("SUM(cgst)", "");
                 sgstValue = cgstValue;
-                var CNigstValue = decCrDrNote.Compute("SUM(igst)", "");
-                var CNcgstValue = decCrDrNote.Compute("SUM(cgst)", "");
+                var CNigstValue = dtCrDrNote.Compute("SUM(igst)", "");
+                var CNcgstValue = dtCrDrNote.Compute("SUM(cgst)", "");
                 var CNsgstValue = CNcgstValue;
-                // Net input credit is the purchase tax minus the note tax loaded into decCrDrNote.
+                // Net input credit is the purchase tax minus the note tax loaded into dtCrDrNote.
                 // Purchases central 900 and notes central 150 put 750 in E8. A result can go
                 // negative.
                 oRng.Cells[8, 5] = (cgstValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstValue)) - (CNcgstValue == DBNull.Value ? 0 : Convert.ToDecimal(CNcgstValue));
@@ -223,30 +223,30 @@ namespace PriroTro
                 oRng.Cells[9, 4] = debitStateTaxAmt;
 
                 //===  17 HSN Outward
-                var dtHSNNew = GetSaleHSNDataTable(fromDate, toDate);
+                var dtHSNSale = GetSaleHSNDataTable(fromDate, toDate);
                 // Without adjustment the sale table is used as it is. The clone is only the empty
                 // target for the summed rows.
-                var dtHSNNew2 = dtHSNNew.Clone();
+                var dtHSNOutward = dtHSNSale.Clone();
                 if (!_adjustCNDNinHSN)
                 {
-                    dtHSNNew2 = dtHSNNew;
+                    dtHSNOutward = dtHSNSale;
                 }
                 else
                 {
                     var dtCreditCust = GetCreditNoteCustomerHSNDataTable(fromDate, toDate);
-                    var dtHSNNew3 = dtHSNNew.Clone();
+                    var dtHSNMerged = dtHSNSale.Clone();
                     // The clone has no primary key, so each Merge appends rows instead of matching
                     // them. Sale and note rows for the same code stay separate until they are
                     // summed below.
-                    dtHSNNew3.Merge(dtHSNNew);
-                    dtHSNNew3.Merge(dtCreditCust);
+                    dtHSNMerged.Merge(dtHSNSale);
+                    dtHSNMerged.Merge(dtCreditCust);
                     // Distinct on hsn, rate, description and uqc gives one output row per key. The
                     // Select below then sums every merged row, sale and note alike, with the same
                     // hsn and rate.
-                    var hsnDT1 = (new System.Data.DataView(dtHSNNew3)).ToTable(true, "hsn", "gst_rate", "description", "uqc");
-                    foreach (DataRow row in hsnDT1.Rows)
+                    var dtHSNKeys = (new System.Data.DataView(dtHSNMerged)).ToTable(true, "hsn", "gst_rate", "description", "uqc");
+                    foreach (DataRow row in dtHSNKeys.Rows)
                     {
-                        DataRow dr = dtHSNNew2.NewRow();
+                        DataRow dr = dtHSNOutward.NewRow();
                         dr["hsn"] = row["hsn"];
                         dr["description"] = row["description"];
                         dr["uqc"] = row["uqc"];
@@ -261,7 +261,7 @@ namespace PriroTro
 
                         // hsn is compared as quoted text and gst_rate as an unquoted number, so a
                         // rate of 18 matches 18.00.
-                        DataRow[] rows = dtHSNNew3.Select("hsn='" + row["hsn"] + "' AND gst_rate=" + row["gst_rate"]);
+                        DataRow[] rows = dtHSNMerged.Select("hsn='" + row["hsn"] + "' AND gst_rate=" + row["gst_rate"]);
                         foreach (var item in rows)
                         {
                             dr["total_qty"] = Convert.ToDecimal(dr["total_qty"]) + Convert.ToDecimal(item["total_qty"]);
@@ -271,7 +271,7 @@ namespace PriroTro
                             dr["sgst"] = Convert.ToDecimal(dr["sgst"]) + Convert.ToDecimal(item["sgst"]);
                             dr["cess"] = Convert.ToDecimal(dr["cess"]) + Convert.ToDecimal(item["cess"]);
                         }
-                        dtHSNNew2.Rows.Add(dr);
+                        dtHSNOutward.Rows.Add(dr);
                     }
                 }
 
@@ -279,40 +279,40 @@ namespace PriroTro
                 // Only the top-left cell B6 matters; Cells can address past the range's end. Table
                 // row r, from 0, goes to sheet row 6 + r, and the 11 columns fill B to L in the
                 // order GetSaleHSNDataTable gives.
-                oRng = oSheet.get_Range("B6", "B" + (dtHSNNew2.Rows.Count + 10));
-                for (int add = 0; add < dtHSNNew2.Rows.Count; add++)
+                oRng = oSheet.get_Range("B6", "B" + (dtHSNOutward.Rows.Count + 10));
+                for (int rowIndex = 0; rowIndex < dtHSNOutward.Rows.Count; rowIndex++)
                 {
-                    for (int col = 0; col < dtHSNNew2.Columns.Count; col++)
+                    for (int col = 0; col < dtHSNOutward.Columns.Count; col++)
                     {
                         // The first column, hsn, is written as trimmed text; the others go as
                         // stored values.
                         if (col == 0)
-                            oRng.Cells[add + 1, col + 1] = Convert.ToString(dtHSNNew2.Rows[add][col]).Trim();
+                            oRng.Cells[rowIndex + 1, col + 1] = Convert.ToString(dtHSNOutward.Rows[rowIndex][col]).Trim();
                         else
-                            oRng.Cells[add + 1, col + 1] = dtHSNNew2.Rows[add][col];
+                            oRng.Cells[rowIndex + 1, col + 1] = dtHSNOutward.Rows[rowIndex][col];
                     }
                 }
 
                 //===  18 HSN Inward
                 var dtHSNPur = GetPurchaseHSNDataTable(fromDate, toDate);
-                var dtHSNPur2 = dtHSNPur.Clone();
+                var dtHSNInward = dtHSNPur.Clone();
                 if (!_adjustCNDNinHSN)
                 {
-                    dtHSNPur2 = dtHSNPur;
+                    dtHSNInward = dtHSNPur;
                 }
                 else
                 {
-                    var dtDebitCust = GetDebitNoteSupplierHSNDataTable(fromDate, toDate);
-                    var dtHSNNew3 = dtHSNPur.Clone();
-                    dtHSNNew3.Merge(dtHSNPur);
-                    dtHSNNew3.Merge(dtDebitCust);
-                    var hsnDT1 = (new System.Data.DataView(dtHSNNew3)).ToTable(true, "hsn", "gst_rate", "description", "uqc");
-                    foreach (DataRow row in hsnDT1.Rows)
+                    var dtDebitSupp = GetDebitNoteSupplierHSNDataTable(fromDate, toDate);
+                    var dtHSNMerged = dtHSNPur.Clone();
+                    dtHSNMerged.Merge(dtHSNPur);
+                    dtHSNMerged.Merge(dtDebitSupp);
+                    var dtHSNKeys = (new System.Data.DataView(dtHSNMerged)).ToTable(true, "hsn", "gst_rate", "description", "uqc");
+                    foreach (DataRow row in dtHSNKeys.Rows)
                     {
                         // This table's columns are named "Description" and "Concessional". The row
                         // indexer still finds them, because DataTable name lookup ignores case
                         // when there is no exact match.
-                        DataRow dr = dtHSNPur2.NewRow();
+                        DataRow dr = dtHSNInward.NewRow();
                         dr["hsn"] = row["hsn"];
                         dr["description"] = row["description"];
                         dr["uqc"] = row["uqc"];
@@ -325,7 +325,7 @@ namespace PriroTro
                         dr["sgst"] = 0;
                         dr["cess"] = 0;
 
-                        DataRow[] rows = dtHSNNew3.Select("hsn='" + row["hsn"] + "' AND gst_rate=" + row["gst_rate"]);
+                        DataRow[] rows = dtHSNMerged.Select("hsn='" + row["hsn"] + "' AND gst_rate=" + row["gst_rate"]);
                         foreach (var item in rows)
                         {
                             dr["total_qty"] = Convert.ToDecimal(dr["total_qty"]) + Convert.ToDecimal(item["total_qty"]);
@@ -335,21 +335,21 @@ namespace PriroTro
                             dr["sgst"] = Convert.ToDecimal(dr["sgst"]) + Convert.ToDecimal(item["sgst"]);
                             dr["cess"] = Convert.ToDecimal(dr["cess"]) + Convert.ToDecimal(item["cess"]);
                         }
-                        dtHSNPur2.Rows.Add(dr);
+                        dtHSNInward.Rows.Add(dr);
                     }
                 }
 
                 oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.Sheets["18 HSN Inward"];
                 // Same layout as the outward sheet: row r goes to sheet row 6 + r, from column B.
-                oRng = oSheet.get_Range("B6", "B" + (dtHSNPur2.Rows.Count + 10));
-                for (int add = 0; add < dtHSNPur2.Rows.Count; add++)
+                oRng = oSheet.get_Range("B6", "B" + (dtHSNInward.Rows.Count + 10));
+                for (int rowIndex = 0; rowIndex < dtHSNInward.Rows.Count; rowIndex++)
                 {
-                    for (int col = 0; col < dtHSNPur2.Columns.Count; col++)
+                    for (int col = 0; col < dtHSNInward.Columns.Count; col++)
                     {
                         if (col == 0)
-                            oRng.Cells[add + 1, col + 1] = Convert.ToString(dtHSNPur2.Rows[add][col]).Trim();
+                            oRng.Cells[rowIndex + 1, col + 1] = Convert.ToString(dtHSNInward.Rows[rowIndex][col]).Trim();
                         else
-                            oRng.Cells[add + 1, col + 1] = dtHSNPur2.Rows[add][col];
+                            oRng.Cells[rowIndex + 1, col + 1] = dtHSNInward.Rows[rowIndex][col];
                     }
                 }
 
@@ -435,14 +435,14 @@ namespace PriroTro
                 var dtSale = new DataSetRetail.GSTWiseSaleInvoicesDataTable();
                 (new PriroTro.DataSetRetailTableAdapters.GSTWiseSaleInvoicesTableAdapter()).FillByPeriod(dtSale, fromDate, toDate, seriesSale[0], seriesSale[1], seriesSale[2], seriesSale[3], seriesSale[4]);
 
-                var decCrNote = new DataSetRetail.CrDrNoteDataTable();
-                (new PriroTro.DataSetRetailTableAdapters.CrDrNoteTableAdapter()).Fill_CreditNote(decCrNote, fromDate, toDate);
+                var dtCrNote = new DataSetRetail.CrDrNoteDataTable();
+                (new PriroTro.DataSetRetailTableAdapters.CrDrNoteTableAdapter()).Fill_CreditNote(dtCrNote, fromDate, toDate);
 
                 var dtPurchase = new DataSetRetail.ItemWisePurchaseDataTable();
                 (new PriroTro.DataSetRetailTableAdapters.ItemWisePurchaseTableAdapter()).FillByPeriod(dtPurchase, fromDate, toDate, seriesPurchase[0], seriesPurchase[1]);
 
-                var decDrNote = new DataSetRetail.CrDrNoteDataTable();
-                (new PriroTro.DataSetRetailTableAdapters.CrDrNoteTableAdapter()).Fill_DebitNote(decDrNote, fromDate, toDate);
+                var dtDrNote = new DataSetRetail.CrDrNoteDataTable();
+                (new PriroTro.DataSetRetailTableAdapters.CrDrNoteTableAdapter()).Fill_DebitNote(dtDrNote, fromDate, toDate);
                 #endregion
 
                 oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.Sheets["PartI"];
@@ -461,13 +461,13 @@ namespace PriroTro
 
                 // An empty customer_gstin selects sales to customers with no GSTIN. Zero-rated
                 // rows are kept out and go to row 26 instead.
-                var dblTaxableAmt2017 = dtSale.Compute("SUM(taxable_amount)", "customer_gstin='' AND gst_rate<>0");
+                var taxableAmt2017 = dtSale.Compute("SUM(taxable_amount)", "customer_gstin='' AND gst_rate<>0");
                 // Rows with tax_code 'C' are summed as integrated tax. All other taxed rows count
                 // as central, with state taken as equal.
                 var igstValue2017 = dtSale.Compute("SUM(tax1_amt)", "customer_gstin='' AND tax_code='C' AND gst_rate<>0");
                 var cgstValue2017 = dtSale.Compute("SUM(tax1_amt)", "customer_gstin='' AND tax_code<>'C' AND gst_rate<>0");
                 var sgstValue2017 = cgstValue2017;
-                oRng.Cells[6, 3] = dblTaxableAmt2017 == DBNull.Value ? 0 : Convert.ToDecimal(dblTaxableAmt2017);
+                oRng.Cells[6, 3] = taxableAmt2017 == DBNull.Value ? 0 : Convert.ToDecimal(taxableAmt2017);
                 oRng.Cells[6, 4] = sgstValue2017 == DBNull.Value ? 0 : Convert.ToDecimal(sgstValue2017);
                 oRng.Cells[6, 5] = cgstValue2017 == DBNull.Value ? 0 : Convert.ToDecimal(cgstValue2017);
                 oRng.Cells[6, 6] = igstValue2017 == DBNull.Value ? 0 : Convert.ToDecimal(igstValue2017);
@@ -475,11 +475,11 @@ namespace PriroTro
                 debitStateTaxAmt += cgstValue2017 == DBNull.Value ? 0 : Convert.ToDecimal(cgstValue2017);
                 debitIGSTAmt += igstValue2017 == DBNull.Value ? 0 : Convert.ToDecimal(igstValue2017);
 
-                var dblTaxableAmt = dtSale.Compute("SUM(taxable_amount)", "customer_gstin<>'' AND gst_rate<>0");
+                var taxableAmtB2B = dtSale.Compute("SUM(taxable_amount)", "customer_gstin<>'' AND gst_rate<>0");
                 var igstValueB2B = dtSale.Compute("SUM(tax1_amt)", "customer_gstin<>'' AND tax_code='C' AND gst_rate<>0");
                 var cgstValueB2B = dtSale.Compute("SUM(tax1_amt)", "customer_gstin<>'' AND tax_code<>'C' AND gst_rate<>0");
                 var sgstValueB2B = cgstValueB2B;
-                oRng.Cells[7, 3] = dblTaxableAmt == DBNull.Value ? 0 : Convert.ToDecimal(dblTaxableAmt);
+                oRng.Cells[7, 3] = taxableAmtB2B == DBNull.Value ? 0 : Convert.ToDecimal(taxableAmtB2B);
                 oRng.Cells[7, 4] = sgstValueB2B == DBNull.Value ? 0 : Convert.ToDecimal(sgstValueB2B);
                 oRng.Cells[7, 5] = cgstValueB2B == DBNull.Value ? 0 : Convert.ToDecimal(cgstValueB2B);
                 oRng.Cells[7, 6] = igstValueB2B == DBNull.Value ? 0 : Convert.ToDecimal(igstValueB2B);
@@ -487,11 +487,11 @@ namespace PriroTro
                 debitStateTaxAmt += cgstValueB2B == DBNull.Value ? 0 : Convert.ToDecimal(cgstValueB2B);
                 debitIGSTAmt += igstValueB2B == DBNull.Value ? 0 : Convert.ToDecimal(igstValueB2B);
 
-                var dblCrNoteTaxableAmt = decCrNote.Compute("SUM(taxable_amt)", "gst_rate<>0");
-                var igstCrNoteValue = decCrNote.Compute("SUM(tax1_amt)", "tax_code='C' AND gst_rate<>0");
-                var cgstCrNoteValue = decCrNote.Compute("SUM(tax1_amt)", "tax_code<>'C' AND gst_rate<>0");
+                var crNoteTaxableAmt = dtCrNote.Compute("SUM(taxable_amt)", "gst_rate<>0");
+                var igstCrNoteValue = dtCrNote.Compute("SUM(tax1_amt)", "tax_code='C' AND gst_rate<>0");
+                var cgstCrNoteValue = dtCrNote.Compute("SUM(tax1_amt)", "tax_code<>'C' AND gst_rate<>0");
                 var sgstCrNoteValue = cgstCrNoteValue;
-                oRng.Cells[14, 3] = dblCrNoteTaxableAmt == DBNull.Value ? 0 : Convert.ToDecimal(dblCrNoteTaxableAmt);
+                oRng.Cells[14, 3] = crNoteTaxableAmt == DBNull.Value ? 0 : Convert.ToDecimal(crNoteTaxableAmt);
                 oRng.Cells[14, 4] = sgstCrNoteValue == DBNull.Value ? 0 : Convert.ToDecimal(sgstCrNoteValue);
                 oRng.Cells[14, 5] = cgstCrNoteValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstCrNoteValue);
                 oRng.Cells[14, 6] = igstCrNoteValue == DBNull.Value ? 0 : Convert.ToDecimal(igstCrNoteValue);
@@ -500,11 +500,11 @@ namespace PriroTro
                 debitStateTaxAmt -= cgstCrNoteValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstCrNoteValue);
                 debitIGSTAmt -= igstCrNoteValue == DBNull.Value ? 0 : Convert.ToDecimal(igstCrNoteValue);
 
-                var dblExemptService = dtSale.Compute("SUM(taxable_amount)", "gst_rate=0");
-                oRng.Cells[26, 3] = dblExemptService == DBNull.Value ? 0 : Convert.ToDecimal(dblExemptService);
+                var exemptService = dtSale.Compute("SUM(taxable_amount)", "gst_rate=0");
+                oRng.Cells[26, 3] = exemptService == DBNull.Value ? 0 : Convert.ToDecimal(exemptService);
 
-                var dblCrNoteExemptService = decCrNote.Compute("SUM(taxable_amt)", "gst_rate=0");
-                oRng.Cells[29, 3] = dblCrNoteExemptService == DBNull.Value ? 0 : Convert.ToDecimal(dblCrNoteExemptService);
+                var crNoteExemptService = dtCrNote.Compute("SUM(taxable_amt)", "gst_rate=0");
+                oRng.Cells[29, 3] = crNoteExemptService == DBNull.Value ? 0 : Convert.ToDecimal(crNoteExemptService);
 
                 oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.Sheets["PartIII"];
                 oRng = oSheet.get_Range("A1", "G60");
@@ -512,17 +512,17 @@ namespace PriroTro
                 var igstValuerc = dtPurchase.Compute("SUM(tax1_amt)", "tax_code='C' AND gst_rate<>0");
                 var cgstValuerc = dtPurchase.Compute("SUM(tax1_amt)", "tax_code<>'C' AND gst_rate<>0");
                 var sgstValuerc = cgstValuerc;
-                var igstCrValue = decDrNote.Compute("SUM(tax1_amt)", "tax_code='C' AND gst_rate<>0");
-                var cgstCrValue = decDrNote.Compute("SUM(tax1_amt)", "tax_code<>'C' AND gst_rate<>0");
-                var sgstCrValue = cgstCrValue;
+                var igstDrValue = dtDrNote.Compute("SUM(tax1_amt)", "tax_code='C' AND gst_rate<>0");
+                var cgstDrValue = dtDrNote.Compute("SUM(tax1_amt)", "tax_code<>'C' AND gst_rate<>0");
+                var sgstDrValue = cgstDrValue;
                 // Net purchase tax is purchase tax less debit note tax. Purchases 900 and notes
                 // 150 give 750.
-                oRng.Cells[7, 4] = (sgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(sgstValuerc)) - (sgstCrValue == DBNull.Value ? 0 : Convert.ToDecimal(sgstCrValue));
-                oRng.Cells[7, 5] = (cgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(cgstValuerc)) - (cgstCrValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstCrValue));
-                oRng.Cells[7, 6] = (igstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(igstValuerc)) - (igstCrValue == DBNull.Value ? 0 : Convert.ToDecimal(igstCrValue));
-                creditCentralTaxAmt = (sgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(sgstValuerc)) - (sgstCrValue == DBNull.Value ? 0 : Convert.ToDecimal(sgstCrValue));
-                creditStateTaxAmt = (cgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(cgstValuerc)) - (cgstCrValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstCrValue));
-                creditIGSTAmt = (igstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(igstValuerc)) - (igstCrValue == DBNull.Value ? 0 : Convert.ToDecimal(igstCrValue));
+                oRng.Cells[7, 4] = (sgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(sgstValuerc)) - (sgstDrValue == DBNull.Value ? 0 : Convert.ToDecimal(sgstDrValue));
+                oRng.Cells[7, 5] = (cgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(cgstValuerc)) - (cgstDrValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstDrValue));
+                oRng.Cells[7, 6] = (igstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(igstValuerc)) - (igstDrValue == DBNull.Value ? 0 : Convert.ToDecimal(igstDrValue));
+                creditCentralTaxAmt = (sgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(sgstValuerc)) - (sgstDrValue == DBNull.Value ? 0 : Convert.ToDecimal(sgstDrValue));
+                creditStateTaxAmt = (cgstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(cgstValuerc)) - (cgstDrValue == DBNull.Value ? 0 : Convert.ToDecimal(cgstDrValue));
+                creditIGSTAmt = (igstValuerc == DBNull.Value ? 0 : Convert.ToDecimal(igstValuerc)) - (igstDrValue == DBNull.Value ? 0 : Convert.ToDecimal(igstDrValue));
 
 
 
@@ -538,23 +538,23 @@ namespace PriroTro
                 // Old layout starts at A5. Table row r goes to sheet row 5 + r, with values
                 // written untrimmed.
                 oRng = oSheet.get_Range("A5", "A" + (dtHSN.Rows.Count + 6));
-                for (int add = 0; add < dtHSN.Rows.Count; add++)
+                for (int rowIndex = 0; rowIndex < dtHSN.Rows.Count; rowIndex++)
                 {
                     for (int col = 0; col < dtHSN.Columns.Count; col++)
                     {
-                        oRng.Cells[add + 1, col + 1] = dtHSN.Rows[add][col];
+                        oRng.Cells[rowIndex + 1, col + 1] = dtHSN.Rows[rowIndex][col];
                     }
                 }
 
-                var dt1 = GetPurchaseHSNDataTable(fromDate, toDate);
+                var dtHSNPur = GetPurchaseHSNDataTable(fromDate, toDate);
 
                 oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.Sheets["HSN_PURCHASE"];
-                oRng = oSheet.get_Range("A5", "A" + (dt1.Rows.Count + 6));
-                for (int add = 0; add < dt1.Rows.Count; add++)
+                oRng = oSheet.get_Range("A5", "A" + (dtHSNPur.Rows.Count + 6));
+                for (int rowIndex = 0; rowIndex < dtHSNPur.Rows.Count; rowIndex++)
                 {
-                    for (int col = 0; col < dt1.Columns.Count; col++)
+                    for (int col = 0; col < dtHSNPur.Columns.Count; col++)
                     {
-                        oRng.Cells[add + 1, col + 1] = dt1.Rows[add][col];
+                        oRng.Cells[rowIndex + 1, col + 1] = dtHSNPur.Rows[rowIndex][col];
                     }
                 }
 
@@ -633,10 +633,9 @@ namespace PriroTro
 
             // ToTable with distinct false keeps every row. Its column list fixes the order in
             // which the columns reach the sheet.
-            DataTable dt1 = (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "description", "uqc",
+            return (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "description", "uqc",
                     "total_qty", "taxable_amt", "concessional", "gst_rate",
                     "igst", "cgst", "sgst", "cess");
-            return dt1;
         }
 
         private DataTable GetCreditNoteCustomerHSNDataTable(DateTime fromDate, DateTime toDate)
@@ -659,10 +658,9 @@ namespace PriroTro
 
             dtProduct.Columns.Add("concessional", typeof(string));
 
-            DataTable dt1 = (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "description", "uqc",
+            return (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "description", "uqc",
                     "total_qty", "taxable_amt", "concessional", "gst_rate",
                     "igst", "cgst", "sgst", "cess");
-            return dt1;
         }
 
         private DataTable GetPurchaseHSNDataTable(DateTime fromDate, DateTime toDate)
@@ -685,10 +683,9 @@ namespace PriroTro
 
             dtProduct.Columns.Add("Concessional", typeof(string));
 
-            DataTable dt1 = (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "Description", "uqc",
+            return (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "Description", "uqc",
                     "total_qty", "taxable_amt", "Concessional", "gst_rate",
                     "igst", "cgst", "sgst", "cess");
-            return dt1;
         }
 
         private DataTable GetDebitNoteSupplierHSNDataTable(DateTime fromDate, DateTime toDate)
@@ -710,10 +707,9 @@ namespace PriroTro
 
             dtProduct.Columns.Add("concessional", typeof(string));
 
-            DataTable dt1 = (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "description", "uqc",
+            return (new System.Data.DataView(dtProduct)).ToTable(false, "hsn", "description", "uqc",
                     "total_qty", "taxable_amt", "concessional", "gst_rate",
                     "igst", "cgst", "sgst", "cess");
-            return dt1;
         }
 
         private void GSTR9ExcelExportUI_FormClosing(object sender, FormClosingEventArgs e)
