@@ -72,8 +72,7 @@ namespace TelvoNia
 
         protected override void OnKeyUp(KeyEventArgs kevent)
         {
-            Keys key = kevent.KeyData;
-            switch (key)
+            switch (kevent.KeyData)
             {
 
                 // Up moves focus back on release and skips the base handler.
