@@ -762,8 +762,8 @@ namespace PriroTro
 
                     // The query puts the whole tax of tax code 'C' bills in igst and leaves their sgst 0.
                     var outOfStateSgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    var centralTax = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = (outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
+                    var outOfStateIgst = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    drAdd["igst"] = (outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0) + (outOfStateIgst != DBNull.Value ? Convert.ToDecimal(outOfStateIgst) : 0);
                     var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
                     drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
@@ -857,8 +857,8 @@ namespace PriroTro
 
                     // The query puts the whole tax of tax code 'C' bills in igst and leaves their sgst 0.
                     var outOfStateSgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    var centralTax = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
-                    drAdd["igst"] = (outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0) + (centralTax != DBNull.Value ? Convert.ToDecimal(centralTax) : 0);
+                    var outOfStateIgst = dataTableAll.Compute("SUM(igst)", "customer_state_code<>'" + Firm.FirmStateCode + "'");
+                    drAdd["igst"] = (outOfStateSgst != DBNull.Value ? Convert.ToDecimal(outOfStateSgst) * 2 : 0) + (outOfStateIgst != DBNull.Value ? Convert.ToDecimal(outOfStateIgst) : 0);
                     var sgst = dataTableAll.Compute("SUM(sgst)", "customer_state_code='" + Firm.FirmStateCode + "'");
                     drAdd["sgst"] = sgst != DBNull.Value ? sgst : 0;
                     drAdd["cgst"] = drAdd["sgst"];
